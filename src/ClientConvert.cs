@@ -423,11 +423,11 @@ namespace EVRADOR.ConvertObject
                             //参数进行组装
                             if (!string.IsNullOrWhiteSpace(item.UserData))
                             {
-                                var list = Json.ToObject<List<CartParamEntity>>(item.UserData);
-                                if (list != null && list.Count > 0)
+                                var paramList = Json.ToObject<List<CartParamEntity>>(item.UserData);
+                                if (paramList != null && paramList.Count > 0)
                                 {
                                     string str = "";
-                                    foreach (var p in list)
+                                    foreach (var p in paramList)
                                     {
                                         str += p.ParametersName + "：" + p.ParametersValue + "，";
                                     }

@@ -1,0 +1,16 @@
+namespace LeaRun.Application.Entity.SystemManage
+{
+    /// <summary>
+    /// 区域
+    /// </summary>
+    public class AreaEntity
+    {
+        public string AreaId { get; set; }
+        public string ParentId { get; set; }
+        public string AreaName { get; set; }
+        public int? Layer { get; set; }
+        public string SimpleSpelling { get; set; }
+        public string QuickQuery { get; set; }
+        public int? SortCode { get; set; }
+    }
+}

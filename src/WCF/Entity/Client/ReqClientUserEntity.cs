@@ -1,0 +1,25 @@
+namespace LeaRun.Application.WCF.Entity.Client
+{
+    /// <summary>
+    /// 用户请求
+    /// </summary>
+    public class ReqClientUserEntity
+    {
+        public string manageId { get; set; }
+        public string CustomerContactId { get; set; }
+        public string UserName { get; set; }
+        public string UserPassword { get; set; }
+        public string Contact { get; set; }
+        public int? Gender { get; set; }
+        public string Mobile { get; set; }
+        public string Tel { get; set; }
+        public string QQ { get; set; }
+        public string Email { get; set; }
+        public string Fax { get; set; }
+        public string Wechat { get; set; }
+        public string Avatar { get; set; }
+        public string SmsMobile { get; set; }
+        public string GroupId { get; set; }
+        public int? EnabledMark { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace LeaRun.Application.WCF.Entity.Client
+{
+    /// <summary>
+    /// 用户返回实体
+    /// </summary>
+    public class ResClientUserEntity
+    {
+        public string CustomerId { get; set; }
+        public string CustomerContactId { get; set; }
+        public string UserName { get; set; }
+        public string UserPassword { get; set; }
+        public string Contact { get; set; }
+        public int Gender { get; set; }
+        public string Mobile { get; set; }
+        public string Tel { get; set; }
+        public string QQ { get; set; }
+        public string Email { get; set; }
+        public string Fax { get; set; }
+        public string Wechat { get; set; }
+        public string Avatar { get; set; }
+        public string SmsMobile { get; set; }
+        public string CreateDate { get; set; }
+        public string GroupId { get; set; }
+        public string GroupName { get; set; }
+        public List<Authorize> Authorize { get; set; }
+        public int IsSys { get; set; }
+
+        public static ResClientUserEntity GetEntity()
+        {
+            return new ResClientUserEntity();
+        }
+    }
+}

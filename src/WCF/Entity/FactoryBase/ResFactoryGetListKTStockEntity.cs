@@ -1,0 +1,25 @@
+namespace LeaRun.Application.WCF.Entity.FactoryBase
+{
+    /// <summary>
+    /// K金库存列表返回实体
+    /// </summary>
+    public class ResFactoryGetListKTStockEntity
+    {
+        public string Barcode { get; set; }
+        public string MainStoneName { get; set; }
+        public string GoldTypeName { get; set; }
+        public string CategoryName { get; set; }
+        public string GoodsNo { get; set; }
+        public string ImgUrl { get; set; }
+        public int? Status { get; set; }
+        public decimal? GoldWeight { get; set; }
+        public decimal Price { get; set; }
+        public string CreateDate { get; set; }
+        public string ModifyDate { get; set; }
+
+        public static ResFactoryGetListKTStockEntity GetEntity()
+        {
+            return new ResFactoryGetListKTStockEntity();
+        }
+    }
+}

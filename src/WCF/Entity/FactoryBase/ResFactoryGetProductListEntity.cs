@@ -1,0 +1,32 @@
+namespace LeaRun.Application.WCF.Entity.FactoryBase
+{
+    /// <summary>
+    /// 产品列表返回实体
+    /// </summary>
+    public class ResFactoryGetProductListEntity
+    {
+        public string factoryId { get; set; }
+        public string productId { get; set; }
+        public string imgUrl { get; set; }
+        public string categoryId { get; set; }
+        public string goldTypeItemId { get; set; }
+        public string goodsNo { get; set; }
+        public string title { get; set; }
+        public int newMark { get; set; }
+        public int fineMark { get; set; }
+        public string createDate { get; set; }
+        public decimal? goldWeight { get; set; }
+        public decimal? goldWeightB { get; set; }
+        public int? downDay { get; set; }
+        public string counterId { get; set; }
+        public string zhaiYao { get; set; }
+        public int specialMark { get; set; }
+        public string internalGoodsNo { get; set; }
+        public string internalNo { get; set; }
+
+        public static ResFactoryGetProductListEntity GetEntity()
+        {
+            return new ResFactoryGetProductListEntity();
+        }
+    }
+}

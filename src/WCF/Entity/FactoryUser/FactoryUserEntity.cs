@@ -1,0 +1,19 @@
+namespace LeaRun.Application.WCF.Entity.FactoryUser
+{
+    /// <summary>
+    /// 工厂用户请求实体
+    /// </summary>
+    public class FactoryUserEntity
+    {
+        public string userContactId { get; set; }
+        public string userName { get; set; }
+        public string userPassword { get; set; }
+        public string contact { get; set; }
+        public int? gender { get; set; }
+        public string mobile { get; set; }
+        public string tel { get; set; }
+        public string qq { get; set; }
+        public string email { get; set; }
+        public string avatar { get; set; }
+    }
+}
