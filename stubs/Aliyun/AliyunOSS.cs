@@ -1,6 +1,5 @@
 // Stand-in for EVRADOR.Aliyun.AliyunOSS (Aliyun OSS object storage): each bucket is a
 // subfolder of the folder named by the OssFolder setting, each object key a file path in it.
-using System;
 using System.IO;
 
 namespace EVRADOR.Aliyun
@@ -18,26 +17,13 @@ namespace EVRADOR.Aliyun
             {
                 throw new FileNotFoundException("OSS object not found: " + sourceBucket + "/" + sourceKey, source);
             }
-            if (string.Equals(source, target, StringComparison.Ordinal))
-            {
-                return;
-            }
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(source, target, true);
         }
 
         private static string ObjectPath(string bucket, string key)
         {
-            if (string.IsNullOrWhiteSpace(bucket) || bucket.IndexOfAny(new[] { '/', '\\' }) >= 0 || bucket == "." || bucket == "..")
-            {
-                throw new ArgumentException("Invalid OSS bucket: '" + bucket + "'");
-            }
-            if (string.IsNullOrWhiteSpace(key))
-            {
-                throw new ArgumentException("Empty OSS object key in bucket " + bucket);
-            }
-            string bucketFolder = Path.Combine(StubFolder.Get("OssFolder"), bucket);
-            return StubFolder.Inside(bucketFolder, key);
+            return Path.Combine(StubFolder.Get("OssFolder"), bucket, key.TrimStart('/'));
         }
     }
 }
