@@ -77,8 +77,8 @@ namespace EVRADOR.ConvertObject
                             entity.CustomerBId = classList[1];
                             entity.CustomerBName = customer.FullName;
                             entity.CheckBState = customer.CheckMark == null ? 1 : customer.CheckMark;
-                            // CheckBState is still unset when B is not found. The A check on its
-                            // later line treats that unset value as "not 1".
+                            // CheckBState keeps Create()'s 0 when B is not found. The A check on its
+                            // later line treats that value as "not 1".
                             if (entity.CheckCState != 1 && entity.CheckBState == 1)
                             {
                                 entity.OrderState = OrderState.工厂未确认.ToString();

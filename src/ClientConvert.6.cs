@@ -86,7 +86,7 @@ namespace EVRADOR.ConvertObject
                 ResClientGetListKTStockEntity.CreateDate = CommonMethod.DateToString(item.CreateDate);
                 ResClientGetListKTStockEntity.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
                 ResClientGetListKTStockEntity.SubtotalsA = item.SubtotalsA;
-                ResClientGetListKTStockEntity.SubtotalsB = item.SizeStr;
+                ResClientGetListKTStockEntity.SubtotalsB = item.SubtotalsB;
                 ResClientGetListKTStockEntity.SizeStr = item.SizeStr;
                 ResClientGetListKTStockEntity.InnerNumber = item.InnerNumber;
                 ResClientGetListKTStockEntity.FeePrice = item.FeePrice.HasValue? Decimal.Round(decimal.Parse(item.FeePrice.Value.ToString()), 2):0;

@@ -24,11 +24,11 @@ namespace EVRADOR.ConvertObject
             entity.State = data.state;
             entity.ErrorCode = data.errorCode;
             entity.ErrorMessage = data.errorMessage;
-            // The update path returns before Create runs, so only State, ErrorCode and
-            // ErrorMessage are copied and no new id or file path is set.
+            // The update path returns before Create runs, so only the request's id, State,
+            // ErrorCode and ErrorMessage are set and no file path is.
             if (boolUpdate)
             {
-                entity.Modify(entity.OSSId);
+                entity.Modify(data.oSSId);
                 return entity;
             }
             if (data != null)

@@ -60,6 +60,19 @@ namespace LeaRun.Application.Entity.CustomerManage
         {
             this.OrderId = Guid.NewGuid().ToString();
             this.CreateDate = DateTime.Now;
+            // A new order needs no approval until ReqToOrder says so, and waits for its bill and
+            // shipment; the order readers take the states and totals with .Value.
+            this.OrderState = "订单有效";
+            this.CheckCState = 0;
+            this.CheckBState = 0;
+            this.CheckAState = 0;
+            this.PurchaseState = 0;
+            this.BillState = 1;
+            this.ExpressState = 1;
+            this.CompleteState = 0;
+            this.TotalQuantity = 0;
+            this.TotalGoldWeight = 0;
+            this.TotalGoldWeightB = 0;
         }
 
         public void Modify(string keyValue)
