@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LeaRun.Application.Entity.CustomerManage;
-using LeaRun.Data.Repository;
 
 namespace LeaRun.Application.Busines.CustomerManage
 {
@@ -15,13 +14,7 @@ namespace LeaRun.Application.Busines.CustomerManage
         /// </summary>
         public IEnumerable<FactoryProductMainEntity> GetList(string customerId, string factoryId = null)
         {
-            using (Database db = new Database())
-            {
-                return db.FindList<FactoryProductMainEntity>(
-                    "SELECT * FROM FactoryProductMain WHERE CustomerId = @customerId"
-                    + " AND (@factoryId IS NULL OR FactoryId = @factoryId) ORDER BY SortCode",
-                    new { customerId, factoryId = string.IsNullOrEmpty(factoryId) ? null : factoryId });
-            }
+            return Query.ByCustomerAndFactory<FactoryProductMainEntity>("FactoryProductMain", customerId, factoryId, " ORDER BY SortCode");
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LeaRun.Application.Entity.CustomerManage;
-using LeaRun.Data.Repository;
 
 namespace LeaRun.Application.Busines.CustomerManage
 {
@@ -15,13 +14,7 @@ namespace LeaRun.Application.Busines.CustomerManage
         /// </summary>
         public IEnumerable<FactoryProductTagEntity> GetList(string customerId, string factoryId = null)
         {
-            using (Database db = new Database())
-            {
-                return db.FindList<FactoryProductTagEntity>(
-                    "SELECT * FROM FactoryProductTag WHERE CustomerId = @customerId"
-                    + " AND (@factoryId IS NULL OR FactoryId = @factoryId)",
-                    new { customerId, factoryId = string.IsNullOrEmpty(factoryId) ? null : factoryId });
-            }
+            return Query.ByCustomerAndFactory<FactoryProductTagEntity>("FactoryProductTag", customerId, factoryId);
         }
     }
 }
