@@ -33,7 +33,7 @@ namespace LeaRun.Cache.Factory
             lock (itemsLock)
             {
                 KeyValuePair<object, DateTime> item;
-                if (cacheKey == null || !items.TryGetValue(cacheKey, out item))
+                if (!items.TryGetValue(cacheKey, out item))
                 {
                     return default(T);
                 }
@@ -53,10 +53,6 @@ namespace LeaRun.Cache.Factory
 
         public void WriteCache<T>(T value, string cacheKey, DateTime expireTime)
         {
-            if (cacheKey == null)
-            {
-                throw new ArgumentNullException(nameof(cacheKey));
-            }
             lock (itemsLock)
             {
                 items[cacheKey] = new KeyValuePair<object, DateTime>(value, expireTime);
