@@ -5,26 +5,11 @@ namespace LeaRun.Application.Entity.ProductManage
     /// <summary>
     /// 裸石(视图)
     /// </summary>
-    public class FlyDiamondEntity
+    public class FlyDiamondEntity : DiamondEntity
     {
-        public string DiamondId { get; set; }
         public string FactoryId { get; set; }
         public string No { get; set; }
-        public int? Status { get; set; }
         public string Spot { get; set; }
-        public string Label { get; set; }
-        public string Certificate { get; set; }
-        public decimal? Carat { get; set; }
-        public string Color { get; set; }
-        public string Clarity { get; set; }
-        public string Cut { get; set; }
-        public string Polish { get; set; }
-        public string Symmetry { get; set; }
-        public string Fluorescence { get; set; }
-        public string Shape { get; set; }
-        public decimal? Wide { get; set; }
-        public decimal? Depth { get; set; }
-        public string Meas { get; set; }
         public decimal? Rapaport { get; set; }
         public decimal? Discount { get; set; }
         public string Coffee { get; set; }
