@@ -10,6 +10,7 @@ using LeaRun.Application.Entity.ProductManage;
 using LeaRun.Application.Entity.PublicInfoManage;
 using LeaRun.Application.WCF.Entity;
 using LeaRun.Application.WCF.Entity.Client;
+using LeaRun.Data.Repository;
 using Xunit;
 using static EVRADOR.ConvertObject.ClientConvert;
 using static EVRADOR.ConvertObject.Tests.TestSupport;
@@ -70,6 +71,22 @@ namespace EVRADOR.ConvertObject.Tests
             var baseData = new ReqClientFactoryProductEntity { manageId = customer, FactoryData = new FactoryData { FactoryId = factory } };
             CommonMethod.GetFactoryBaseData(baseData);
             Assert.Equal(new[] { EnumChannel.StoneId, EnumChannel.GoldId }, baseData.FactoryData.FactoryProductChannel.Select(c => c.ChannelId));
+
+            // A new link leaves the factory's diamond prices unscaled; an edit keeps the stored discount.
+            var diamonds = new[] { new FlyDiamondEntity { FactoryId = factory, PriceA = 3000, PriceB = 2000, PriceC = 1005, Price = 500 } };
+            Func<int[]> prices = () => ResToGetListDiamond(diamonds, new ReqClientGetListDiamondEntity { stringCustomerIds = new List<string> { customer } })
+                .Select(d => new[] { d.EnterprisePrice, d.AgentPrice, d.Price, d.SupplyPrice }).Single();
+            Assert.Equal(new[] { 3000, 2000, 1005, 500 }, prices());
+            using (Database db = new Database())
+            {
+                db.ExecuteBySql("UPDATE FactoryContact SET DiamondDiscount = 0.9 WHERE CustomerId = @customer", new { customer });
+            }
+            var edit = Request(customer, factory, gold, true, EnumChannel.StoneId, EnumChannel.GoldId);
+            edit.FactoryContactId = links.Single().FactoryContactId;
+            edit.FactoryData.FullName = "改名";
+            edit.FactoryData.SortCode = 5;
+            Assert.Equal("操作成功。", CommonMethod.ClientSaveFactoryProduct(edit));
+            Assert.Equal(new[] { 2700, 1800, 904, 450 }, prices());
         }
 
         [Fact]

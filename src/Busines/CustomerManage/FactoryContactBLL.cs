@@ -73,7 +73,8 @@ namespace LeaRun.Application.Busines.CustomerManage
         }
 
         /// <summary>
-        /// Saves, in one transaction, the link (inserted when keyValue is empty, else updated)
+        /// Saves, in one transaction, the link (inserted when keyValue is empty, else updated,
+        /// keeping its stored DiamondDiscount)
         /// and each Add / Modify / Update / Delete list of its channel, gold type and diamond
         /// settings. A null dictionary changes nothing.
         /// </summary>
@@ -91,6 +92,9 @@ namespace LeaRun.Application.Busines.CustomerManage
                 else
                 {
                     entity.FactoryContactId = keyValue;
+                    // The retailer's request carries no discount: the stored one is kept.
+                    entity.DiamondDiscount = db.FindObject<decimal>(
+                        "SELECT DiamondDiscount FROM FactoryContact WHERE FactoryContactId = @keyValue", new { keyValue });
                     db.Update(entity, "FactoryContactId");
                 }
                 Apply(db, channelData, "FactoryProductChannelId", p => p.FactoryProductChannelId);

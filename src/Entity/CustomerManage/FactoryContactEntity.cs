@@ -23,6 +23,7 @@ namespace LeaRun.Application.Entity.CustomerManage
         public void Create()
         {
             this.FactoryContactId = Guid.NewGuid().ToString();
+            this.DiamondDiscount = 1;
             this.CreateDate = DateTime.Now;
         }
 
