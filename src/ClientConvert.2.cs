@@ -190,6 +190,11 @@ namespace EVRADOR.ConvertObject
                     if (EnumChannel.StoneId == cartEntity.ChannelId)
                     {
                         DiamondEntity currentTEntity = new DiamondBLL().GetEntity(cartEntity.ProductId);
+                        if (currentTEntity == null)
+                        {
+                            stringOutMsg = "当前裸石【" + cartEntity.Title + "】已销售";
+                            return null;
+                        }
                         var statusId = currentTEntity.Status == null ? 0 : currentTEntity.Status.Value;
                         if (statusId == 2)
                         {
@@ -205,6 +210,11 @@ namespace EVRADOR.ConvertObject
                     if (EnumChannel.Inlay2Id == cartEntity.ChannelId)
                     {
                         StockEntity current = new StockBLL().GetEntityByBarcode(cartEntity.Barcode, cartEntity.FactoryId);
+                        if (current == null)
+                        {
+                            stringOutMsg = "当前计件成品【" + cartEntity.Barcode + "】已销售";
+                            return null;
+                        }
                         var statusId = current.Status == null ? 0 : current.Status.Value;
                         // A piece reserved by the same user who placed the order may still be
                         // ordered. Only a reservation held by someone else is rejected. A sold

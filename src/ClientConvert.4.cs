@@ -39,9 +39,11 @@ namespace EVRADOR.ConvertObject
                     Rentity.GoodsSpecId = item.GoodsSpecId;
                     Rentity.ProductId = item.ProductId;
                     Rentity.SpecName = item.SpecName;
-                    // The 150 thumbnail style is appended even when SpecImgUrl is null, which
-                    // yields a link with only the host and style.
-                    Rentity.SpecImgUrl = aliossUrl + item.SpecImgUrl + OssImage.i150;
+                    // The 150 thumbnail style is appended only when there is a SpecImgUrl.
+                    if (!string.IsNullOrEmpty(item.SpecImgUrl))
+                    {
+                        Rentity.SpecImgUrl = aliossUrl + item.SpecImgUrl + OssImage.i150;
+                    }
                     Rentity.SortCode = item.SortCode.HasValue ? item.SortCode.Value : 0;
                     Rentity.CreateDate = CommonMethod.DateToString(item.CreateDate);
 

@@ -147,7 +147,7 @@ namespace EVRADOR.ConvertObject
                         }
                         if (BasePriceFee != null)
                         {
-                            dGongFee += Math.Ceiling(double.Parse(( BasePriceFee.GoldFee * item.GoldWeight).ToString()));
+                            dGongFee += Math.Ceiling(double.Parse(( BasePriceFee.GoldFee * item.GoldWeight ?? 0).ToString()));
                         }
                         if (dGongFee > 0)
                         {

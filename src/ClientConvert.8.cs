@@ -363,7 +363,6 @@ namespace EVRADOR.ConvertObject
                 ResClientGetUserEntity returnData = ResClientGetUserEntity.GetEntity();
                 returnData.CustomerContactId = data.CustomerContactId;
                 returnData.UserName = data.UserName;
-                returnData.UserPassword = data.UserPassword;
                 if (!string.IsNullOrEmpty(data.Avatar))
                 {
                     if (!data.Avatar.Contains(".com"))
@@ -501,18 +500,18 @@ namespace EVRADOR.ConvertObject
                 {
                     entity.CustomerId = data.manageId;
                 }
-                entity.Contact = data.CustomerContact.Contact;
-                entity.Gender = data.CustomerContact.Gender;
-                entity.Mobile = data.CustomerContact.Mobile;
-                entity.Tel = data.CustomerContact.Tel;
-                entity.QQ = data.CustomerContact.QQ;
-                entity.Email = data.CustomerContact.Email;
-                entity.Fax = data.CustomerContact.Fax;
-                entity.Wechat = data.CustomerContact.Wechat;
-                entity.Avatar = data.CustomerContact.Avatar;
-                entity.SmsMobile = data.CustomerContact.SmsMobile;
-                entity.GroupId = data.CustomerContact.GroupId;
-                entity.Hobby = data.CustomerContact.Hobby;
+                entity.Contact = data.CustomerContact?.Contact;
+                entity.Gender = data.CustomerContact?.Gender;
+                entity.Mobile = data.CustomerContact?.Mobile;
+                entity.Tel = data.CustomerContact?.Tel;
+                entity.QQ = data.CustomerContact?.QQ;
+                entity.Email = data.CustomerContact?.Email;
+                entity.Fax = data.CustomerContact?.Fax;
+                entity.Wechat = data.CustomerContact?.Wechat;
+                entity.Avatar = data.CustomerContact?.Avatar;
+                entity.SmsMobile = data.CustomerContact?.SmsMobile;
+                entity.GroupId = data.CustomerContact?.GroupId;
+                entity.Hobby = data.CustomerContact?.Hobby;
                 entity.CheckMark = data.CheckMark;
                 entity.EnabledMark = data.EnabledMark == null ? 1 : (int)data.EnabledMark;
                 return entity;
@@ -528,7 +527,6 @@ namespace EVRADOR.ConvertObject
                 returnData.CustomerId = data.CustomerId;
                 returnData.CustomerContactId = data.CustomerContactId;
                 returnData.UserName = data.UserName;
-                returnData.UserPassword = data.UserPassword;
                 returnData.Contact = data.Contact;
                 returnData.Gender = data.Gender == null ? 0 : (int)data.Gender;
                 returnData.Mobile = data.Mobile;
@@ -539,7 +537,14 @@ namespace EVRADOR.ConvertObject
                 returnData.Wechat = data.Wechat;
                 if (!string.IsNullOrEmpty(data.Avatar))
                 {
-                    returnData.Avatar = aliossUrl + data.Avatar + OssImage.GetOssImageByDevice(device);
+                    if (!data.Avatar.Contains(".com"))
+                    {
+                        returnData.Avatar = aliossUrl + data.Avatar + OssImage.GetOssImageByDevice(device);
+                    }
+                    else
+                    {
+                        returnData.Avatar = data.Avatar;
+                    }
                 }
                 returnData.SmsMobile = data.SmsMobile;
                 returnData.CreateDate = CommonMethod.DateToString(data.CreateDate);

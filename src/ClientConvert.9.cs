@@ -450,9 +450,9 @@ namespace EVRADOR.ConvertObject
             List<FactoryProductDiamondEntity> listOfDelete = new List<FactoryProductDiamondEntity>();
             if (isContainsStone)
             {
-                // With stones enabled and no stored diamond settings, a single Add record is built
-                // from the request.
-                if (oldEntity == null || oldEntity.Count() == 0)
+                // With stones enabled and no stored diamond settings for this customer and factory,
+                // a single Add record is built from the request.
+                if (oldEntity == null || !oldEntity.Any(p => p.CustomerId == customerId && p.FactoryId == factoryId))
                 {
                     FactoryProductDiamondEntity add = new FactoryProductDiamondEntity();
                     add.Create();

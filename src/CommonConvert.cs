@@ -20,6 +20,10 @@ namespace EVRADOR.ConvertObject
         /// </summary>
         public static OSSEntity ReqToOSS(ReqFileUploadEntity data, bool boolUpdate = false)
         {
+            if (data == null)
+            {
+                return null;
+            }
             OSSEntity entity = new OSSEntity();
             entity.State = data.state;
             entity.ErrorCode = data.errorCode;
@@ -122,9 +126,8 @@ namespace EVRADOR.ConvertObject
                     ItemData itemData = new ItemData();
                     itemData.ItemName = detail.ItemName;
                     itemData.ItemValue = detail.ItemValue;
-                    // SortCode.Value throws InvalidOperationException when a detail has no
-                    // SortCode.
-                    itemData.SortCode = detail.SortCode.Value;
+                    // A detail with no SortCode gets 0.
+                    itemData.SortCode = detail.SortCode ?? 0;
                     itemDataList.Add(itemData);
                 }
                 res.ItemData = itemDataList;

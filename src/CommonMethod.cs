@@ -24,6 +24,7 @@ namespace EVRADOR.ConvertObject
     public class CommonMethod
     {
         private static object IdLock = new object();
+        private static object PushLock = new object();
 
         private delegate IEnumerable<FactoryProductCategoryEntity> CategoryDelegate(string CustomerId, string FactoryId);
         private delegate IEnumerable<FactoryProductChannelEntity> ChannelDelegate(string CustomerId, string FactoryId = null);
@@ -247,20 +248,20 @@ namespace EVRADOR.ConvertObject
         public static string GetSearchCacheKey(ReqClientGetProductSearchEntity data)
         {
             string separator = "-";
-            // Key is e.g. "ProductSearch-m1-c1-f1-k1-g1"; only the first id of each list is used,
-            // so requests differing only in later ids share a cache entry.
+            // Key is e.g. "ProductSearch-m1-c1-f1,f2-k1-g1"; every id of each list is used, so
+            // requests differing only in later ids get their own cache entries.
             string key = EnumCache.ProductSearch.ToString() + separator + data.manageId + separator + data.ChannelId;
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                key = key + separator + data.FactoryId[0];
+                key = key + separator + string.Join(",", data.FactoryId);
             }
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                key = key + separator + data.CategoryId[0];
+                key = key + separator + string.Join(",", data.CategoryId);
             }
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
-                key = key + separator + data.GoldTypeItemId[0];
+                key = key + separator + string.Join(",", data.GoldTypeItemId);
             }
             return key;
         }
@@ -299,17 +300,20 @@ namespace EVRADOR.ConvertObject
             // The message is stored before the push, so a failed push still leaves the saved
             // message.
             new IMContentBLL().Save(sendUserId, toUserId, MsgType, MsgContent);
-            // AliyunPush settings are static fields shared by all callers and are set again before
-            // every push.
-            AliyunPush.regionId = Config.GetValue("regionId");
-            AliyunPush.accessKeyId = Config.GetValue("accessKeyId");
-            AliyunPush.secret = Config.GetValue("secret");
-            AliyunPush.Target = "ACCOUNT";
-            AliyunPush.TargetValue = toUserId;
-            AliyunPush.AppKey = Config.GetValue("PushAPPkey");
-            AliyunPush.AppSecret = Config.GetValue("PushAppSecret");
-            string apns = Config.GetValue("APNs");
-            AliyunPush.Push(MsgTitle, MsgContent, apns);
+            // AliyunPush settings are static fields shared by all callers, so they are set and
+            // pushed under one lock.
+            lock (PushLock)
+            {
+                AliyunPush.regionId = Config.GetValue("regionId");
+                AliyunPush.accessKeyId = Config.GetValue("accessKeyId");
+                AliyunPush.secret = Config.GetValue("secret");
+                AliyunPush.Target = "ACCOUNT";
+                AliyunPush.TargetValue = toUserId;
+                AliyunPush.AppKey = Config.GetValue("PushAPPkey");
+                AliyunPush.AppSecret = Config.GetValue("PushAppSecret");
+                string apns = Config.GetValue("APNs");
+                AliyunPush.Push(MsgTitle, MsgContent, apns);
+            }
         }
 
         private static IEnumerable<FactoryProductChannelEntity> GetChannelListById(string CustomerId, string FactoryId = null)

@@ -82,7 +82,6 @@ namespace EVRADOR.ConvertObject
                 ManufacturersEntity factory = new ManufacturersBLL().GetEntity(data.FactoryId);
                 model.factoryFullName = factory == null ? "" : factory.FullName;
                 model.userName = data.UserName;
-                model.userPassword = data.UserPassword;                
                 model.contact = data.Contact;
                 model.gender = data.Gender ?? 0;
                 model.mobile = data.Mobile;
@@ -203,7 +202,7 @@ namespace EVRADOR.ConvertObject
         public static List<ImageAlbumsEntity> ReqToImageAlbums(addproduct data)
         {
             List<ImageAlbumsEntity> list = new List<ImageAlbumsEntity>();
-            if (data != null && data.imageAlbums.Count > 0)
+            if (data != null && data.imageAlbums != null && data.imageAlbums.Count > 0)
             {
                 int intCount = 1;
                 foreach (string item in data.imageAlbums)
@@ -1448,7 +1447,6 @@ namespace EVRADOR.ConvertObject
             {
                 ResFactoryGetUserEntity model = ResFactoryGetUserEntity.GetEntity();
                 model.userName = data.UserName;
-                model.userPassword = data.UserPassword;
                 model.contact = data.Contact;
                 model.gender = data.Gender ?? 0;
                 model.mobile = data.Mobile;

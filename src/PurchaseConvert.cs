@@ -386,14 +386,12 @@ namespace EVRADOR.ConvertObject
 
                 returnData.Add(goodsEntity);
                 intQuantity += goodsEntity.Quantity;
-                // Each line weight is multiplied by its quantity and then rounded to a whole
-                // number with Convert.ToInt32 before it is added, so fractions are lost per line.
-                // For example, 2.6 × 3 = 7.8 adds 8, and 1.25 × 2 = 2.5 adds 2 because Convert
-                // rounds halves to the even number.
-                GoldWeight += item.GoldWeight == null ? 0 : Convert.ToInt32(item.GoldWeight.Value * goodsEntity.Quantity);
-                // Same per-line rounding as the weight above, applied to the second weight. A null
-                // weight adds 0 but the line's quantity has still been counted.
-                GoldWeightB += item.GoldWeightB == null ? 0 : Convert.ToInt32(item.GoldWeightB.Value * goodsEntity.Quantity);
+                // Each line weight is multiplied by its quantity and added with its fractions,
+                // e.g. 2.6 × 3 adds 7.8.
+                GoldWeight += item.GoldWeight == null ? 0 : item.GoldWeight.Value * goodsEntity.Quantity;
+                // The same for the second weight. A null weight adds 0 but the line's quantity has
+                // still been counted.
+                GoldWeightB += item.GoldWeightB == null ? 0 : item.GoldWeightB.Value * goodsEntity.Quantity;
             }
             return returnData;
         }

@@ -262,7 +262,7 @@ namespace EVRADOR.ConvertObject.Tests
             new BrandGoldFeeEntity { CategoryId = 2, GoldCategory = "cls", StartValue = 30, EndValue = 40, GoldFee = 2 }
         };
 
-        private static FlyStockEntity Gold(decimal goldWeight, decimal otherPrice)
+        private static FlyStockEntity Gold(decimal? goldWeight, decimal otherPrice)
         {
             return new FlyStockEntity { Barcode = "B1", MainStoneName = "足金", CategoryName = "戒指", GoldTypeName = "足金999", TotalGoldWeight = 3.50m, GoldWeight = goldWeight, OtherPrice = otherPrice };
         }
@@ -284,11 +284,12 @@ namespace EVRADOR.ConvertObject.Tests
         [Theory]
         [InlineData(5.0, 0, "/F0，总工费：100")]
         [InlineData(4.5, 0, "/F0，总工费：60")]
-        [InlineData(20, 35, "/F35，总工费：40")]
-        [InlineData(20, 0, "/F0")]
-        public void LabourFeeBandsAreHalfOpenAndRoundedUpToTens(double goldWeight, double otherPrice, string tail)
+        [InlineData(20.0, 35, "/F35，总工费：40")]
+        [InlineData(20.0, 0, "/F0")]
+        [InlineData(null, 35, "/F35")]
+        public void LabourFeeBandsAreHalfOpenAndRoundedUpToTens(double? goldWeight, double otherPrice, string tail)
         {
-            var stock = Gold((decimal)goldWeight, (decimal)otherPrice);
+            var stock = Gold((decimal?)goldWeight, (decimal)otherPrice);
 
             var res = Assert.Single(ClientConvert.ResToGetListKTStock(new[] { stock }, 1, 0, null, Fees, new ProductMainEntity { ClassificationId = "cls" }));
 

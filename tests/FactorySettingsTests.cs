@@ -36,6 +36,7 @@ namespace EVRADOR.ConvertObject.Tests.FactorySettings
             Assert.Equal("2024-05-06 07:08:09", Assert.Single(FactoryConvert.ResToGetUserList(new[] { stored })).createDate);
             var one = FactoryConvert.ResToGetUser(stored);
             Assert.Equal(new[] { "13800000000", "2024-05-06 07:08:09", res.avatar }, new[] { one.mobile, one.createDate, one.avatar });
+            Assert.Equal(new string[] { null, null }, new[] { res.userPassword, one.userPassword });
         }
 
         [Theory]
@@ -85,6 +86,7 @@ namespace EVRADOR.ConvertObject.Tests.FactorySettings
             req.productId = product.ProductId;
             var images = FactoryConvert.ReqToImageAlbums(req);
             Assert.Equal(new[] { "a.jpg:1", "b.jpg:2" }, images.Select(i => i.OriginalPath + ":" + i.SortCode));
+            Assert.Null(FactoryConvert.ReqToImageAlbums(new addproduct()));
 
             var tags = FactoryConvert.ReqToTagAlbums(req, new[] { new TagItemEntity { TagItemId = "t1", TagItemName = "18K" } }, out string error);
             Assert.Equal("", error);

@@ -129,13 +129,14 @@ namespace EVRADOR.ConvertObject.Tests
         }
 
         [Theory]
-        [InlineData(true, "")]
-        [InlineData(false, "Delete:d")]
-        public void DiamondSettings_UnchangedStaysAndUnselectedStoneDeletes(bool stone, string expected)
+        [InlineData(true, "f", "")]
+        [InlineData(false, "f", "Delete:f")]
+        [InlineData(true, "g", "Add:g")]
+        public void DiamondSettings_UnchangedStaysAndUnselectedStoneDeletes(bool stone, string factory, string expected)
         {
             var stored = new[] { new FactoryProductDiamondEntity { FactoryProductDiamondId = "d", CustomerId = "c", FactoryId = "f", Color = "D", CaratStart = 0, CaratEnd = 0 } };
-            var split = ReqToFactoryProductDiamond(new FactoryDiamondChannel { Color = "D" }, stored, "c", "f", stone);
-            Assert.Equal(expected, Split(split, x => x.FactoryProductDiamondId));
+            var split = ReqToFactoryProductDiamond(new FactoryDiamondChannel { Color = "D" }, stored, "c", factory, stone);
+            Assert.Equal(expected, Split(split, x => x.FactoryId));
         }
 
         [Fact]
@@ -243,7 +244,7 @@ namespace EVRADOR.ConvertObject.Tests
         public void Users_AvatarPerDevice_GroupNames_Requests_AndSysMarks()
         {
             string user = NewId(), factoryUser = NewId();
-            Insert(new CustomerContactEntity { CustomerContactId = user, Avatar = "U/a.png", IsSys = 1 });
+            Insert(new CustomerContactEntity { CustomerContactId = user, Avatar = "U/a.png", IsSys = 1, UserPassword = "pw" });
             Insert(new UserContactEntity { UserContactId = factoryUser, SysMark = 1 });
             var stored = new CustomerContactBLL().GetEntity(user);
             string small = Oss + "U/a.png?x-oss-process=image/resize,w_150";
@@ -253,11 +254,15 @@ namespace EVRADOR.ConvertObject.Tests
             Assert.Equal(new[] { small, "https://a.com/b.png店长" }, list.Select(x => x.Avatar + x.GroupName));
             var contact = ResToCustomerContact(stored, null, 0);
             Assert.Equal(new object[] { small, "", 1 }, new object[] { contact.Avatar, contact.GroupName, contact.IsSys });
+            // The stored password is never sent back.
+            Assert.Equal(new string[] { null, null }, new[] { ResToGetUser(stored, 0).UserPassword, contact.UserPassword });
 
             // A request avatar loses the storage host; only a new user gets the customer.
             var add = ReqToCustomerContact(new ReqClientUserEntity { manageId = "c", Avatar = "https://storage.example/U/a.png" });
             var edit = ReqToCustomerContact(new ReqClientEditUserEntity { manageId = "c", CustomerContactId = "u1", CustomerContact = new CustomerContact { Hobby = "茶" } });
             Assert.Equal(new object[] { "c", "U/a.png", 1, null, "茶" }, new object[] { add.CustomerId, add.Avatar, add.EnabledMark, edit.CustomerId, edit.Hobby });
+            var marksOnly = ReqToCustomerContact(new ReqClientEditUserEntity { CustomerContactId = "u1", CheckMark = 1 });
+            Assert.Equal(new object[] { 1, null }, new object[] { marksOnly.CheckMark, marksOnly.Contact });
             Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { CommonMethod.GetCustomerSysById(user), CommonMethod.GetFactorySysById(factoryUser), CommonMethod.GetCustomerSysById(NewId()), CommonMethod.GetFactorySysById(NewId()) });
         }
     }

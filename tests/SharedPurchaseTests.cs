@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using LeaRun.Application.Entity.ActivityManage;
 using LeaRun.Application.Entity.CommonManage;
 using LeaRun.Application.Entity.CustomerManage;
@@ -40,6 +41,7 @@ namespace EVRADOR.ConvertObject.Tests
         [Fact]
         public void ReqToOSS_GeneratedIdAndUpdatePath()
         {
+            Assert.Null(CommonConvert.ReqToOSS(null));
             var created = CommonConvert.ReqToOSS(new ReqFileUploadEntity { manageId = "m1", fileType = "png" });
             Assert.True(Guid.TryParse(created.OSSId, out _));
             Assert.EndsWith("/" + created.OSSId + ".png", created.FilePath);
@@ -56,10 +58,11 @@ namespace EVRADOR.ConvertObject.Tests
             Assert.Equal("SZ|2|0", J(area.AreaName, area.Layer, area.SortCode));
             var nav = CommonConvert.ResToGetNavigationistJson(new[] { new NavigationEntity { Title = "Home", ActionType = "add,edit" } }).Single();
             Assert.Equal("Home|add|edit", J(nav.Title, J(nav.ActionType.ToArray())));
-            // Details join their item by ItemId in input order; a detail of no listed item is dropped.
+            // Details join their item by ItemId in input order; a detail of no listed item is dropped
+            // and one without a sort code gets 0.
             Func<string, string, DataItemDetailEntity> detail = (id, name) => new DataItemDetailEntity { ItemId = id, ItemName = name, SortCode = 1 };
-            var item = CommonConvert.ResToGetResBaseItemJson(new[] { new DataItemEntity { ItemId = "i1", ItemCode = "Color" } }, new[] { detail("i1", "E"), detail("x", "X"), detail("i1", "D") }).Single();
-            Assert.Equal("Color|E1|D1", J(item.ItemCode, J(item.ItemData.Select(d => d.ItemName + d.SortCode).ToArray())));
+            var item = CommonConvert.ResToGetResBaseItemJson(new[] { new DataItemEntity { ItemId = "i1", ItemCode = "Color" } }, new[] { detail("i1", "E"), detail("x", "X"), detail("i1", "D"), new DataItemDetailEntity { ItemId = "i1", ItemName = "F" } }).Single();
+            Assert.Equal("Color|E1|D1|F0", J(item.ItemCode, J(item.ItemData.Select(d => d.ItemName + d.SortCode).ToArray())));
             var app = CommonConvert.ResToAppVersion(new AppVersionEntity { VersionId = 7, VersionCode = "1.2", CreateDate = Date });
             Assert.Equal("7|1.2|2024-05-06 07:08:09", J(app.VersionId, app.VersionCode, app.UpdateDate));
             var push = CommonConvert.ResToGetListPush(new[] { new FlyIMContentEntity { ContentId = "c1", ToId = "t", MsgContent = "hi" } }).Single();
@@ -83,7 +86,7 @@ namespace EVRADOR.ConvertObject.Tests
             Assert.Equal("1|100|CreateDate|", J(page.page, page.rows, page.sidx, page.sord));
             Assert.Equal("2024-05-06 07:08:09", CommonMethod.DateToString(Date));
             Assert.Equal("服务端运行错误：inner", CommonMethod.GetException(new Exception("a", new Exception("b", new Exception("inner")))));
-            Assert.Equal("ProductSearch-m1-c1-f1-k1-g1", CommonMethod.GetSearchCacheKey(new ReqClientGetProductSearchEntity
+            Assert.Equal("ProductSearch-m1-c1-f1,f2-k1-g1", CommonMethod.GetSearchCacheKey(new ReqClientGetProductSearchEntity
             {
                 manageId = "m1", ChannelId = "c1", FactoryId = new List<string> { "f1", "f2" }, CategoryId = new List<string> { "k1" }, GoldTypeItemId = new List<string> { "g1" }
             }));
@@ -151,6 +154,13 @@ namespace EVRADOR.ConvertObject.Tests
             }
             var push = File.ReadAllLines(TestSupport.StubPath("OutboxFolder", "push.txt")).Select(JObject.Parse).Single(p => (string)p["targetValue"] == receiver);
             Assert.Equal("ACCOUNT|Order|Shipped|DEV|local-push-app-key", J(push["target"], push["title"], push["body"], push["apns"], push["appKey"]));
+
+            // Messages sent at the same time each reach their own receiver.
+            string[] receivers = Enumerable.Range(0, 40).Select(i => TestSupport.NewId()).ToArray();
+            Parallel.ForEach(receivers, r => CommonMethod.SendMsg(sender, r, 3, "Order", r));
+            var pushes = File.ReadAllLines(TestSupport.StubPath("OutboxFolder", "push.txt")).Select(JObject.Parse).Where(p => receivers.Contains((string)p["body"])).ToList();
+            Assert.Equal(receivers.Length, pushes.Count);
+            Assert.All(pushes, p => Assert.Equal((string)p["body"], (string)p["targetValue"]));
         }
     }
 
@@ -212,7 +222,7 @@ namespace EVRADOR.ConvertObject.Tests
         }
 
         [Fact]
-        public void Purchase_TotalsRoundedPerLine()
+        public void Purchase_TotalsKeepFractions()
         {
             var order = Order("o1", 1);
             var groups = new[] { new PurchaseGoodsData { GoldTypeItemId = "g", ChannelId = EnumChannel.GoldId, ChannelName = "Gold" }, new PurchaseGoodsData { GoldTypeItemId = "g", ChannelId = EnumChannel.StoneId } };
@@ -223,9 +233,9 @@ namespace EVRADOR.ConvertObject.Tests
             var res = PurchaseConvert.ResToGetPurchase(order, groups, entries, (int)DeviceType.OMS);
 
             OrderGoods gold = res.OrderGoods[0], stone = res.OrderGoods[1];
-            // 2.6 x 3 = 7.8 adds 8 and 1.25 x 2 = 2.5 adds 2; 1.25 x 3 = 3.75 adds 4; 0.4 x 1 adds 0.
-            Assert.Equal("Gold|5|10|4|e1,e2", J(gold.ChannelName, gold.Quantity, gold.GoldWeight, gold.GoldWeightB, string.Join(",", gold.GoodsData.Select(g => g.OrderEntryId))));
-            Assert.Equal("1|0|0", J(stone.Quantity, stone.GoldWeight, stone.GoldWeightB));
+            // 2.6 x 3 = 7.8 and 1.25 x 2 = 2.50 add 10.30; 1.25 x 3 = 3.75; 0.4 x 1 = 0.4.
+            Assert.Equal("Gold|5|10.30|3.75|e1,e2", J(gold.ChannelName, gold.Quantity, gold.GoldWeight, gold.GoldWeightB, string.Join(",", gold.GoodsData.Select(g => g.OrderEntryId))));
+            Assert.Equal("1|0.4|0", J(stone.Quantity, stone.GoldWeight, stone.GoldWeightB));
             GoodsData e1 = gold.GoodsData[0], e2 = gold.GoodsData[1], e3 = stone.GoodsData.Single();
             string w1000 = "?x-oss-process=image/resize,w_1000", url = "https://oss-order.example/";
             Assert.Equal(J(url + "e1" + w1000, url + "a" + w1000, url + "b"), J(e1.ImgUrl, e1.MarkImgUrl, e1.MarkOriginalImgUrl));
