@@ -318,7 +318,7 @@ namespace EVRADOR.ConvertObject
                 foreach (LeaRun.Application.WCF.Entity.OrderGoods OrderGoodsItem in orderGoods)
                 {
                     //足金999、古法999、足金990 && 件料
-                    if ((OrderGoodsItem.GoldTypeItemId == "93ba8aac-5f13-4d3c-8e41-448189de4f12" || OrderGoodsItem.GoldTypeItemId == "8250b4b5-4547-45e1-abb3-197ce2c93bc9" || OrderGoodsItem.GoldTypeItemId == "757a4843-cb4e-4790-ad3e-df9bc762fce9") && OrderGoodsItem.ChannelId == "0e77c6ca-4a31-404f-b5ad-18882a2f15d0")
+                    if ((OrderGoodsItem.GoldTypeItemId == "93ba8aac-5f13-4d3c-8e41-448189de4f12" || OrderGoodsItem.GoldTypeItemId == "8250b4b5-4547-45e1-abb3-197ce2c93bc9" || OrderGoodsItem.GoldTypeItemId == "757a4843-cb4e-4790-ad3e-df9bc762fce9") && OrderGoodsItem.ChannelId == LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id)
                     {
                         // GoodsData is null for an item built when orderEntryEntity was null, and
                         // AddRange throws on a null collection, so this step requires entry data
@@ -341,11 +341,11 @@ namespace EVRADOR.ConvertObject
                     // The merged entry takes its channel name from the first item in this channel,
                     // even one that was merged away, and falls back to a fixed name only when
                     // there is none.
-                    LeaRun.Application.WCF.Entity.OrderGoods JMProduct = orderGoods.FirstOrDefault(p => p.ChannelId == "0e77c6ca-4a31-404f-b5ad-18882a2f15d0");
+                    LeaRun.Application.WCF.Entity.OrderGoods JMProduct = orderGoods.FirstOrDefault(p => p.ChannelId == LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id);
                     LeaRun.Application.WCF.Entity.OrderGoods NewOrderGood = new LeaRun.Application.WCF.Entity.OrderGoods();
                     NewOrderGood.GoldTypeItemId = "93ba8aac-5f13-4d3c-8e41-448189de4f12";
                     NewOrderGood.GoldTypeItemName = "足金999";
-                    NewOrderGood.ChannelId = "0e77c6ca-4a31-404f-b5ad-18882a2f15d0";
+                    NewOrderGood.ChannelId = LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id;
                     NewOrderGood.ChannelName = JMProduct != null ? JMProduct.ChannelName : "计件成品";
                     NewOrderGood.GoodsData = GoodsDatas;
                     NewOrderGood.Quantity = NewQuantity;

@@ -272,7 +272,7 @@ namespace EVRADOR.ConvertObject
                 {
                     if (i.GoldTypeItemId == "93ba8aac-5f13-4d3c-8e41-448189de4f12" || i.GoldTypeItemId == "8250b4b5-4547-45e1-abb3-197ce2c93bc9" || i.GoldTypeItemId == "757a4843-cb4e-4790-ad3e-df9bc762fce9")
                     {
-                        if (i.ChannelId == "0e77c6ca-4a31-404f-b5ad-18882a2f15d0")
+                        if (i.ChannelId == EnumChannel.Inlay2Id)
                         {
                             //计件成品
                             CartDataAdd.AddRange(i.CartData);
@@ -289,11 +289,11 @@ namespace EVRADOR.ConvertObject
                 {
                     // The channel name is taken from the pre-merge list so the displayed name
                     // stays consistent; the literal is used only if no such group exists.
-                    var odj1 = data_ResClientGetListCartEntity.FirstOrDefault(p => p.ChannelId == "0e77c6ca-4a31-404f-b5ad-18882a2f15d0");
+                    var odj1 = data_ResClientGetListCartEntity.FirstOrDefault(p => p.ChannelId == EnumChannel.Inlay2Id);
                     var cartEntity = new ResClientGetListCartEntity();
                     cartEntity.GoldTypeItemId = "93ba8aac-5f13-4d3c-8e41-448189de4f12";
                     cartEntity.GoldTypeItemName = "足金999";
-                    cartEntity.ChannelId = "0e77c6ca-4a31-404f-b5ad-18882a2f15d0";
+                    cartEntity.ChannelId = EnumChannel.Inlay2Id;
                     cartEntity.ChannelName = odj1 == null ? "计件成品" : odj1.ChannelName;
                     cartEntity.CartData = CartDataAdd;
                     cartEntity.Quantity = intQuantity;
@@ -476,7 +476,7 @@ namespace EVRADOR.ConvertObject
                 }
                 cartData.Price = cart.Price.HasValue ? cart.Price.Value : 0;
                 //App端钻石对象转化
-                if (data.device == 11)
+                if (data.device == (int)DeviceType.OMS)
                 {
                     try
                     {
