@@ -220,8 +220,7 @@ namespace EVRADOR.ConvertObject
                 // diamond response shape, so its layout must match that type.
                 if (data.device == (int)LeaRun.Application.WCF.Entity.DeviceType.OMS)
                 {
-                    LeaRun.Application.WCF.Entity.Client.ResClientGetListDiamondEntity DiamondStockData = LeaRun.Util.Json.ToObject<LeaRun.Application.WCF.Entity.Client.ResClientGetListDiamondEntity>(orderEntryEntity.StockData);
-                    res.DiamondStockData = DiamondStockData;
+                    res.DiamondStockData = LeaRun.Util.Json.ToObject<LeaRun.Application.WCF.Entity.Client.ResClientGetListDiamondEntity>(orderEntryEntity.StockData);
                 }
                 resList.Add(res);
             }

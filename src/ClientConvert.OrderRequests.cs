@@ -288,7 +288,7 @@ namespace EVRADOR.ConvertObject
                     }
                     orderEntry.StockData = cartEntity.StockData;
                     orderEntry.UserData = cartEntity.UserData;
-                    orderEntry.SupplyPrice = cartEntity.SupplyPrice == null ? 0 : cartEntity.SupplyPrice; ;
+                    orderEntry.SupplyPrice = cartEntity.SupplyPrice == null ? 0 : cartEntity.SupplyPrice;
                     orderEntry.Quantity = cartEntity.Quantity == null ? 0 : cartEntity.Quantity.Value;
                     orderEntry.Price = cartEntity.Price == null ? 0 : cartEntity.Price;
                     orderEntry.EnterprisePrice = cartEntity.EnterprisePrice == null ? 0 : cartEntity.EnterprisePrice;
@@ -377,9 +377,7 @@ namespace EVRADOR.ConvertObject
                     }
                 }
             }
-            // This value is immediately replaced by the result of ResToGetBaseData.
-            ResClientBaseEntity entity = ResClientBaseEntity.GetEntity();
-            entity = ResToGetBaseData(FactoryContactList, FactoryProductChannelList, FactoryProductGoldTypeItemList, null, FactoryProductTagList, CustomerRemarkList,false);
+            ResClientBaseEntity entity = ResToGetBaseData(FactoryContactList, FactoryProductChannelList, FactoryProductGoldTypeItemList, null, FactoryProductTagList, CustomerRemarkList,false);
             CategoryBLL categoryBLL = new CategoryBLL();
             IEnumerable<CategoryEntity> list = categoryBLL.GetList("");
             List<Category> Category = new List<Category>();

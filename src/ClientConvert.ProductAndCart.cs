@@ -385,7 +385,6 @@ namespace EVRADOR.ConvertObject
                     var stocklist = new StockBLL().GetList(cart.FactoryId, cart.Barcode, 1);
                     if (stocklist != null && stocklist.Count() > 0)
                     {
-                        var stockEntity = stocklist.FirstOrDefault();
                         // The expiry warning (EnabledMark 2) shows after 21 hours, ahead of a
                         // 24-hour lifetime. For example, an item added at 10:00 warns from 07:00
                         // the next day and names 10:00 as the expiry time. CreateDate must be
@@ -480,8 +479,7 @@ namespace EVRADOR.ConvertObject
                 {
                     try
                     {
-                        var objs = cart.StockData.ToObject<ResClientGetListDiamondEntity>();
-                        cartData.DiamondStockData = objs;
+                        cartData.DiamondStockData = cart.StockData.ToObject<ResClientGetListDiamondEntity>();
                     }
                     catch (Exception)
                     {

@@ -47,10 +47,9 @@ namespace EVRADOR.ConvertObject
                 ResClientGetListKTStockEntity.GoldTypeName = item.GoldTypeName;
                 ResClientGetListKTStockEntity.CategoryName = item.CategoryName;
                 ResClientGetListKTStockEntity.GoodsNo = item.GoodsNo;
-                // The value is converted through its string form and rounded to 2 decimals. Null
-                // becomes 0.
-                ResClientGetListKTStockEntity.TotalGoldWeight = item.TotalGoldWeight.HasValue ? Decimal.Round(decimal.Parse(item.TotalGoldWeight.Value.ToString()),2) : 0;
-                ResClientGetListKTStockEntity.GoldWeight = item.GoldWeight.HasValue ? Decimal.Round(decimal.Parse(item.GoldWeight.Value.ToString()), 2) : 0;
+                // The value is rounded to 2 decimals. Null becomes 0.
+                ResClientGetListKTStockEntity.TotalGoldWeight = item.TotalGoldWeight.HasValue ? Decimal.Round(item.TotalGoldWeight.Value,2) : 0;
+                ResClientGetListKTStockEntity.GoldWeight = item.GoldWeight.HasValue ? Decimal.Round(item.GoldWeight.Value, 2) : 0;
                 ResClientGetListKTStockEntity.GoldPrice = item.GoldPrice.HasValue ? item.GoldPrice.Value : 0;
                 ResClientGetListKTStockEntity.GoldLoss = item.GoldLoss.HasValue ? item.GoldLoss.Value : 0;
                 ResClientGetListKTStockEntity.Size = item.Size.HasValue ? item.Size.Value : 0;
@@ -89,9 +88,9 @@ namespace EVRADOR.ConvertObject
                 ResClientGetListKTStockEntity.SubtotalsB = item.SubtotalsB;
                 ResClientGetListKTStockEntity.SizeStr = item.SizeStr;
                 ResClientGetListKTStockEntity.InnerNumber = item.InnerNumber;
-                ResClientGetListKTStockEntity.FeePrice = item.FeePrice.HasValue? Decimal.Round(decimal.Parse(item.FeePrice.Value.ToString()), 2):0;
+                ResClientGetListKTStockEntity.FeePrice = item.FeePrice.HasValue? Decimal.Round(item.FeePrice.Value, 2):0;
                 // Overwrites the value set earlier with a copy rounded to 2 decimals.
-                ResClientGetListKTStockEntity.OtherPrice = item.OtherPrice.HasValue ? Decimal.Round(decimal.Parse(item.OtherPrice.Value.ToString()), 2) : 0;
+                ResClientGetListKTStockEntity.OtherPrice = item.OtherPrice.HasValue ? Decimal.Round(item.OtherPrice.Value, 2) : 0;
                 #region 产品参数组装
                 if (StockType == 1)//克金
                 {
@@ -122,7 +121,7 @@ namespace EVRADOR.ConvertObject
                     ResClientGetListKTStockEntity.StockParameter = ResClientGetListKTStockEntity.StockParameter.Substring(0, ResClientGetListKTStockEntity.StockParameter.Length - 1);
                     // Rounds to one decimal place using Decimal.Round's default, which rounds
                     // halves to even. For example, 35.46 gives "/F35.5" and 35.45 gives "/F35.4".
-                    decimal Fee = item.OtherPrice.HasValue ? Decimal.Round(decimal.Parse(item.OtherPrice.Value.ToString()), 1) : 0;
+                    decimal Fee = item.OtherPrice.HasValue ? Decimal.Round(item.OtherPrice.Value, 1) : 0;
                     ResClientGetListKTStockEntity.StockParameter = ResClientGetListKTStockEntity.StockParameter + "/F" + Fee.ToString();
 
                     string gongFee = "";

@@ -220,10 +220,10 @@ namespace EVRADOR.ConvertObject
                         }
                         entity.FactoryId = Stock.FactoryId;
                         entity.ProductId = Stock.DiamondId;
-                        entity.SupplyPrice = (decimal)Stock.SupplyPrice;
-                        entity.EnterprisePrice = (decimal)Stock.EnterprisePrice;
-                        entity.AgentPrice = (decimal)Stock.AgentPrice;
-                        entity.Price = (decimal)Stock.Price;
+                        entity.SupplyPrice = Stock.SupplyPrice;
+                        entity.EnterprisePrice = Stock.EnterprisePrice;
+                        entity.AgentPrice = Stock.AgentPrice;
+                        entity.Price = Stock.Price;
                         entity.GoodsNo = Stock.Shape;
                         entity.ImgUrl = GetDiamondImageByShape(Stock.Shape, "");
                         var shape = new DiamondBLL().GetEntity(Stock.DiamondId);
@@ -334,10 +334,10 @@ namespace EVRADOR.ConvertObject
                                 continue;
                             }
                             entity.Barcode = StockEntity.Barcode;
-                            entity.SupplyPrice = (decimal)StockKT.SupplyPrice;
-                            entity.EnterprisePrice = (decimal)StockKT.EnterprisePrice;
-                            entity.AgentPrice = (decimal)StockKT.AgentPrice;
-                            entity.Price = (decimal)StockKT.Price;
+                            entity.SupplyPrice = StockKT.SupplyPrice;
+                            entity.EnterprisePrice = StockKT.EnterprisePrice;
+                            entity.AgentPrice = StockKT.AgentPrice;
+                            entity.Price = StockKT.Price;
                             entity.GoldWeight = StockKT.GoldWeight;
                             TotalGoldWeight = Math.Round(StockKT.TotalGoldWeight, 2);
                         }
@@ -370,10 +370,10 @@ namespace EVRADOR.ConvertObject
                                 stringOutMsg = "当前空托商品已添加至购物车";
                                 return null;
                             }
-                            entity.SupplyPrice = (decimal)StockKT.SupplyPrice;
-                            entity.EnterprisePrice = (decimal)StockKT.EnterprisePrice;
-                            entity.AgentPrice = (decimal)StockKT.AgentPrice;
-                            entity.Price = (decimal)StockKT.Price;
+                            entity.SupplyPrice = StockKT.SupplyPrice;
+                            entity.EnterprisePrice = StockKT.EnterprisePrice;
+                            entity.AgentPrice = StockKT.AgentPrice;
+                            entity.Price = StockKT.Price;
                             entity.Barcode = StockKT.Barcode;
                             entity.GoldWeight = StockKT.GoldWeight;
                             entity.Size = StockKT.Size;
@@ -483,7 +483,7 @@ namespace EVRADOR.ConvertObject
                             }
                             entity.Parameter = entity.Parameter.Substring(0, entity.Parameter.Length - 1);
 
-                            var other = Decimal.Round(Decimal.Parse(StockKT.OtherPrice.ToString()));
+                            var other = Decimal.Round(StockKT.OtherPrice);
                             entity.Parameter = entity.Parameter + "/F" + other + ".";
 
                         }

@@ -222,7 +222,7 @@ namespace EVRADOR.ConvertObject
                     stringMsg = string.Format("当前频道开放周为【{0}】。", openDays.Replace(",0", "星期日|").Replace(",1", "星期一|").Replace(",2", "星期二|").Replace(",3", "星期三|").Replace(",4", "星期四|").Replace(",5", "星期五|").Replace(",6", "星期六|").TrimEnd(',').TrimEnd('|'));
                     return true;
                 }
-                int day = Convert.ToInt32(DateTime.Now.Day);
+                int day = DateTime.Now.Day;
                 string openMonthDays = openTime.OpenDays.Replace('[', ',').Replace(']', ',');
                 if (openMonthDays.Contains(string.Format(",{0},", day.ToString())))
                 {
@@ -273,7 +273,7 @@ namespace EVRADOR.ConvertObject
         {
             // Four random digits followed by DateTime.Now.Ticks / 10000, i.e. milliseconds since
             // year 1.
-            return CommonHelper.RndNum(4).ToString() + (DateTime.Now.Ticks / 10000L).ToString();
+            return CommonHelper.RndNum(4) + (DateTime.Now.Ticks / 10000L).ToString();
         }
 
         /// <summary>

@@ -2848,7 +2848,6 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<ResFactoryGetProductSpecEntity> ResToGetProductSpecList(IEnumerable<Product_SpecEntity> entityList)
         {
-            FactoryProductChannelBLL factoryProductChannelBLL = new FactoryProductChannelBLL();
             List<ResFactoryGetProductSpecEntity> list = new List<ResFactoryGetProductSpecEntity>();
             if (entityList != null && entityList.Count() > 0)
             {
@@ -2872,7 +2871,6 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static ResFactoryGetProductSpecEntity ResToGetProductSpec(Product_SpecEntity data, IEnumerable<GoodsSpecEntity> entityList)
         {
-            FactoryProductChannelBLL factoryProductChannelBLL = new FactoryProductChannelBLL();
             ResFactoryGetProductSpecEntity model = new ResFactoryGetProductSpecEntity();
             if (data != null)
             {
@@ -2889,7 +2887,7 @@ namespace EVRADOR.ConvertObject
                     entity.ProductId = item.ProductId;
                     entity.SpecName = item.SpecName;
                     entity.SpecImgUrl = aliossUrl + item.SpecImgUrl + OssImage.i150;
-                    entity.SortCode = item.SortCode == null ? 0 : int.Parse(item.SortCode.ToString());
+                    entity.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
                     entity.CreateDate = CommonMethod.DateToString(item.CreateDate);
                     list.Add(entity);
                 }
@@ -2908,7 +2906,6 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<ResGetListOrderParametersEntity> ResToGetListOrderParameters(IEnumerable<OrderParametersEntity> entityList, IEnumerable<OrderParametersEntryEntity> paramEntryList)
         {
-            FactoryProductChannelBLL productChannelBLL = new FactoryProductChannelBLL();
             List<ResGetListOrderParametersEntity> list = new List<ResGetListOrderParametersEntity>();
             if (entityList != null && entityList.Count() > 0)
             {
@@ -2961,7 +2958,6 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<ResFactoryGetListOrderParametersEntryEntity> ResToGetListOrderParametersEntry(IEnumerable<OrderParametersEntryEntity> entityList)
         {
-            FactoryProductChannelBLL productChannelBLL = new FactoryProductChannelBLL();
             List<ResFactoryGetListOrderParametersEntryEntity> list = new List<ResFactoryGetListOrderParametersEntryEntity>();
             if (entityList != null && entityList.Count() > 0)
             {

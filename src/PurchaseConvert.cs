@@ -302,8 +302,7 @@ namespace EVRADOR.ConvertObject
                     decimal GoldWeightB=0;
                     // Quantity and both weights come back as totals over the matched entries,
                     // starting from zero.
-                    var xxx = GetOrderData(subGoods, out intQuantity, out GoldWeight,out GoldWeightB,device);
-                    goodsEntity.GoodsData = xxx;
+                    goodsEntity.GoodsData = GetOrderData(subGoods, out intQuantity, out GoldWeight,out GoldWeightB,device);
                     goodsEntity.Quantity = intQuantity;
                     goodsEntity.GoldWeight = GoldWeight;
                     goodsEntity.GoldWeightB = GoldWeightB;
