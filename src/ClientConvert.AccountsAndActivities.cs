@@ -40,16 +40,16 @@ namespace EVRADOR.ConvertObject
             // A null contact list returns null, while an empty list returns an empty list.
             if (entityList != null)
             {
-                List<ResClientFactoryProductEntity> m = new List<ResClientFactoryProductEntity>();
+                List<ResClientFactoryProductEntity> list = new List<ResClientFactoryProductEntity>();
                 foreach (var item in entityList)
                 {
-                    ResClientFactoryProductEntity x = ResClientFactoryProductEntity.GetEntity();
-                    x.FactoryContactId = item.FactoryContactId;
-                    x.FactoryId = item.FactoryId;
-                    x.FullName = item.FullName;
+                    ResClientFactoryProductEntity result = ResClientFactoryProductEntity.GetEntity();
+                    result.FactoryContactId = item.FactoryContactId;
+                    result.FactoryId = item.FactoryId;
+                    result.FullName = item.FullName;
                     // A null SortCode is sent as 0.
-                    x.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
-                    x.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                    result.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
+                    result.CreateDate = CommonMethod.DateToString(item.CreateDate);
 
                     //通道
                     if (!string.IsNullOrEmpty(item.FactoryId))
@@ -58,20 +58,20 @@ namespace EVRADOR.ConvertObject
                         // This scans the whole channelList for every contact, so the work is
                         // contacts times channels. channelList must not be null when any FactoryId
                         // is set.
-                        foreach (FactoryProductChannelEntity w in channelList)
+                        foreach (FactoryProductChannelEntity row in channelList)
                         {
                             // Channels keep the order they have in channelList. Their SortCode is
                             // copied but not applied here.
-                            if (w.FactoryId == item.FactoryId) 
+                            if (row.FactoryId == item.FactoryId) 
                             {
-                                FactoryProductChannel e = new FactoryProductChannel();
-                                e.ChannelId = w.ChannelId;
-                                e.ChannelName = w.ChannelName;
-                                e.SortCode = w.SortCode == null ? 0 : w.SortCode.Value;
-                                channel.Add(e);
+                                FactoryProductChannel productChannel = new FactoryProductChannel();
+                                productChannel.ChannelId = row.ChannelId;
+                                productChannel.ChannelName = row.ChannelName;
+                                productChannel.SortCode = row.SortCode == null ? 0 : row.SortCode.Value;
+                                channel.Add(productChannel);
                             }
                         }
-                        x.FactoryProductChannel = channel;
+                        result.FactoryProductChannel = channel;
                     }
                     
                     //金重
@@ -80,23 +80,23 @@ namespace EVRADOR.ConvertObject
                         List<FactoryProductGoldTypeItem> goldTypeItem = new List<FactoryProductGoldTypeItem>();
                         // The same matching by FactoryId is done against goldTypeItemList, which
                         // must not be null when FactoryId is set.
-                        foreach (FactoryProductGoldTypeItemEntity w in goldTypeItemList)
+                        foreach (FactoryProductGoldTypeItemEntity row in goldTypeItemList)
                         {
-                            if (w.FactoryId == item.FactoryId)
+                            if (row.FactoryId == item.FactoryId)
                             {
-                                FactoryProductGoldTypeItem e = new FactoryProductGoldTypeItem();
-                                e.GoldTypeItemId = w.GoldTypeItemId;
-                                e.GoldTypeItemName = w.GoldTypeItemName;
-                                e.SortCode = w.SortCode == null ? 0 : w.SortCode.Value;
-                                goldTypeItem.Add(e);
+                                FactoryProductGoldTypeItem productGoldTypeItem = new FactoryProductGoldTypeItem();
+                                productGoldTypeItem.GoldTypeItemId = row.GoldTypeItemId;
+                                productGoldTypeItem.GoldTypeItemName = row.GoldTypeItemName;
+                                productGoldTypeItem.SortCode = row.SortCode == null ? 0 : row.SortCode.Value;
+                                goldTypeItem.Add(productGoldTypeItem);
                             }
                         }
-                        x.FactoryProductGoldTypeItem = goldTypeItem;
+                        result.FactoryProductGoldTypeItem = goldTypeItem;
                     }
-                    m.Add(x);
+                    list.Add(result);
                 }
 
-                return m;
+                return list;
             }
             return null;
         }
@@ -108,47 +108,47 @@ namespace EVRADOR.ConvertObject
         public static ResClientFactoryProductEntity ResToGetFactoryProduct(ManufacturersEntity data, IEnumerable<FactoryProductChannelEntity> channelList, IEnumerable<FactoryProductGoldTypeItemEntity> goldTypeItemList)
         {
             // data is dereferenced without a check, so a null manufacturer is not handled here.
-            ResClientFactoryProductEntity x = ResClientFactoryProductEntity.GetEntity();
-            x.FactoryId = data.FactoryId;
-            x.FullName = data.FullName;
-            x.SortCode = (data.SortCode == null ?0: data.SortCode.Value);
-            x.CreateDate = CommonMethod.DateToString(data.CreateDate);
+            ResClientFactoryProductEntity result = ResClientFactoryProductEntity.GetEntity();
+            result.FactoryId = data.FactoryId;
+            result.FullName = data.FullName;
+            result.SortCode = (data.SortCode == null ?0: data.SortCode.Value);
+            result.CreateDate = CommonMethod.DateToString(data.CreateDate);
 
             //通道
             if (!string.IsNullOrEmpty(data.FactoryId))
             {
                 List<FactoryProductChannel> channel = new List<FactoryProductChannel>(); 
-                foreach (FactoryProductChannelEntity w in channelList)
+                foreach (FactoryProductChannelEntity row in channelList)
                 {
-                    if (w.FactoryId == data.FactoryId) {
-                        FactoryProductChannel e = new FactoryProductChannel();
-                        e.ChannelId = w.ChannelId;
-                        e.ChannelName = w.ChannelName;
-                        e.SortCode = w.SortCode == null ? 0 : w.SortCode.Value;
-                        channel.Add(e);
+                    if (row.FactoryId == data.FactoryId) {
+                        FactoryProductChannel productChannel = new FactoryProductChannel();
+                        productChannel.ChannelId = row.ChannelId;
+                        productChannel.ChannelName = row.ChannelName;
+                        productChannel.SortCode = row.SortCode == null ? 0 : row.SortCode.Value;
+                        channel.Add(productChannel);
                     }
                 }
-                x.FactoryProductChannel = channel;
+                result.FactoryProductChannel = channel;
             }
 
             //金重
             if (!string.IsNullOrEmpty(data.FactoryId))
             {
                 List<FactoryProductGoldTypeItem> goldTypeItem = new List<FactoryProductGoldTypeItem>(); 
-                foreach (FactoryProductGoldTypeItemEntity w in goldTypeItemList)
+                foreach (FactoryProductGoldTypeItemEntity row in goldTypeItemList)
                 {
-                    if (w.FactoryId == data.FactoryId)
+                    if (row.FactoryId == data.FactoryId)
                     {
-                        FactoryProductGoldTypeItem e = new FactoryProductGoldTypeItem();
-                        e.GoldTypeItemId = w.GoldTypeItemId;
-                        e.GoldTypeItemName = w.GoldTypeItemName;
-                        e.SortCode = w.SortCode == null ? 0 : w.SortCode.Value;
-                        goldTypeItem.Add(e);
+                        FactoryProductGoldTypeItem productGoldTypeItem = new FactoryProductGoldTypeItem();
+                        productGoldTypeItem.GoldTypeItemId = row.GoldTypeItemId;
+                        productGoldTypeItem.GoldTypeItemName = row.GoldTypeItemName;
+                        productGoldTypeItem.SortCode = row.SortCode == null ? 0 : row.SortCode.Value;
+                        goldTypeItem.Add(productGoldTypeItem);
                     }
                 }
-                x.FactoryProductGoldTypeItem = goldTypeItem;
+                result.FactoryProductGoldTypeItem = goldTypeItem;
             }
-            return x;
+            return result;
         }
 
       
@@ -166,44 +166,44 @@ namespace EVRADOR.ConvertObject
             if (data != null)
             {
 
-                ResClientGetCustomerRateEntity x = ResClientGetCustomerRateEntity.GetEntity();
+                ResClientGetCustomerRateEntity result = ResClientGetCustomerRateEntity.GetEntity();
                 foreach (CustomerRateEntity item in data)
                 {
-                    x.CustomerRateId = item.CustomerRateId;
-                    x.CustomerId = item.CustomerId;
+                    result.CustomerRateId = item.CustomerRateId;
+                    result.CustomerId = item.CustomerId;
                     // Every missing rate falls back to 1, not 0, so an unset column reads as a
                     // factor of one. Changing this default changes every figure a client derives
                     // from these rates.
-                    x.Ring = item.Ring == null ? 1 : item.Ring.Value;
-                    x.Stock = item.Stock == null ? 1 : item.Stock.Value;
-                    x.Dia10Fen = item.Dia10Fen == null ? 1 : item.Dia10Fen.Value;
-                    x.Dia20Fen = item.Dia20Fen == null ? 1 : item.Dia20Fen.Value;
-                    x.Dia30Fen = item.Dia30Fen == null ? 1 : item.Dia30Fen.Value;
-                    x.Dia40Fen = item.Dia40Fen == null ? 1 : item.Dia40Fen.Value;
-                    x.Dia50Fen = item.Dia50Fen == null ? 1 : item.Dia50Fen.Value;
-                    x.Dia60Fen = item.Dia60Fen == null ? 1 : item.Dia60Fen.Value;
-                    x.Dia70Fen = item.Dia70Fen == null ? 1 : item.Dia70Fen.Value;
-                    x.Dia80Fen = item.Dia80Fen == null ? 1 : item.Dia80Fen.Value;
-                    x.Dia90Fen = item.Dia90Fen == null ? 1 : item.Dia90Fen.Value;
-                    x.Dia100Fen = item.Dia100Fen == null ? 1 : item.Dia100Fen.Value;
-                    x.Dia110Fen = item.Dia110Fen == null ? 1 : item.Dia110Fen.Value;
-                    x.Dia120Fen = item.Dia120Fen == null ? 1 : item.Dia120Fen.Value;
-                    x.Dia130Fen = item.Dia130Fen == null ? 1 : item.Dia130Fen.Value;
-                    x.Dia140Fen = item.Dia140Fen == null ? 1 : item.Dia140Fen.Value;
-                    x.Dia150Fen = item.Dia150Fen == null ? 1 : item.Dia150Fen.Value;
-                    x.Dia200Fen = item.Dia200Fen == null ? 1 : item.Dia200Fen.Value;
-                    x.Dia250Fen = item.Dia250Fen == null ? 1 : item.Dia250Fen.Value;
-                    x.Dia300Fen = item.Dia300Fen == null ? 1 : item.Dia300Fen.Value;
-                    x.Dia400Fen = item.Dia400Fen == null ? 1 : item.Dia400Fen.Value;
-                    x.Dia500Fen = item.Dia500Fen == null ? 1 : item.Dia500Fen.Value;
-                    x.Dia1000Fen = item.Dia1000Fen == null ? 1 : item.Dia1000Fen.Value;
-                    x.CreateDate = CommonMethod.DateToString(item.CreateDate);
-                    x.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
+                    result.Ring = item.Ring == null ? 1 : item.Ring.Value;
+                    result.Stock = item.Stock == null ? 1 : item.Stock.Value;
+                    result.Dia10Fen = item.Dia10Fen == null ? 1 : item.Dia10Fen.Value;
+                    result.Dia20Fen = item.Dia20Fen == null ? 1 : item.Dia20Fen.Value;
+                    result.Dia30Fen = item.Dia30Fen == null ? 1 : item.Dia30Fen.Value;
+                    result.Dia40Fen = item.Dia40Fen == null ? 1 : item.Dia40Fen.Value;
+                    result.Dia50Fen = item.Dia50Fen == null ? 1 : item.Dia50Fen.Value;
+                    result.Dia60Fen = item.Dia60Fen == null ? 1 : item.Dia60Fen.Value;
+                    result.Dia70Fen = item.Dia70Fen == null ? 1 : item.Dia70Fen.Value;
+                    result.Dia80Fen = item.Dia80Fen == null ? 1 : item.Dia80Fen.Value;
+                    result.Dia90Fen = item.Dia90Fen == null ? 1 : item.Dia90Fen.Value;
+                    result.Dia100Fen = item.Dia100Fen == null ? 1 : item.Dia100Fen.Value;
+                    result.Dia110Fen = item.Dia110Fen == null ? 1 : item.Dia110Fen.Value;
+                    result.Dia120Fen = item.Dia120Fen == null ? 1 : item.Dia120Fen.Value;
+                    result.Dia130Fen = item.Dia130Fen == null ? 1 : item.Dia130Fen.Value;
+                    result.Dia140Fen = item.Dia140Fen == null ? 1 : item.Dia140Fen.Value;
+                    result.Dia150Fen = item.Dia150Fen == null ? 1 : item.Dia150Fen.Value;
+                    result.Dia200Fen = item.Dia200Fen == null ? 1 : item.Dia200Fen.Value;
+                    result.Dia250Fen = item.Dia250Fen == null ? 1 : item.Dia250Fen.Value;
+                    result.Dia300Fen = item.Dia300Fen == null ? 1 : item.Dia300Fen.Value;
+                    result.Dia400Fen = item.Dia400Fen == null ? 1 : item.Dia400Fen.Value;
+                    result.Dia500Fen = item.Dia500Fen == null ? 1 : item.Dia500Fen.Value;
+                    result.Dia1000Fen = item.Dia1000Fen == null ? 1 : item.Dia1000Fen.Value;
+                    result.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                    result.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
                     // Only the first record in the sequence is mapped, and the method returns
                     // inside the loop, so any later records are ignored. An empty sequence falls
                     // through to null, just like a null argument, so callers cannot tell "no rate
                     // row" from "no input".
-                    return x;
+                    return result;
                 }
             }
             return null;
@@ -218,18 +218,18 @@ namespace EVRADOR.ConvertObject
             // their input order.
             if (data != null)
             {
-                List<ResClientGetListCustomerBrandsEntity> m = new List<ResClientGetListCustomerBrandsEntity>();
+                List<ResClientGetListCustomerBrandsEntity> list = new List<ResClientGetListCustomerBrandsEntity>();
                 foreach (CustomerBrandsEntity item in data)
                 {
-                    ResClientGetListCustomerBrandsEntity x = ResClientGetListCustomerBrandsEntity.GetEntity();
-                    x.CustomerBrandsId = item.CustomerBrandsId;
-                    x.BrandId = item.BrandId;
-                    x.BrandName = item.BrandName;
-                    x.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
-                    m.Add(x);
+                    ResClientGetListCustomerBrandsEntity result = ResClientGetListCustomerBrandsEntity.GetEntity();
+                    result.CustomerBrandsId = item.CustomerBrandsId;
+                    result.BrandId = item.BrandId;
+                    result.BrandName = item.BrandName;
+                    result.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
+                    list.Add(result);
                 }
 
-                return m;
+                return list;
             }
             return null;
         }
@@ -246,25 +246,25 @@ namespace EVRADOR.ConvertObject
         {
             // Unlike the other list converters, this one has no null check on data, and it
             // enumerates data directly.
-            List<ResClientGetListActivityNewProductEntity> m = new List<ResClientGetListActivityNewProductEntity>();
+            List<ResClientGetListActivityNewProductEntity> list = new List<ResClientGetListActivityNewProductEntity>();
             foreach (var item in data)
             {
-                ResClientGetListActivityNewProductEntity x = ResClientGetListActivityNewProductEntity.GetEntity();
-                x.NewProductId = item.NewProductId;
-                x.CustomerId = item.CustomerId;
-                x.Title = item.Title;
-                x.SubTitle = item.SubTitle;
-                x.ImgUrl = item.ImgUrl;
-                x.OpenDate = CommonMethod.DateToString(item.OpenDate);
+                ResClientGetListActivityNewProductEntity result = ResClientGetListActivityNewProductEntity.GetEntity();
+                result.NewProductId = item.NewProductId;
+                result.CustomerId = item.CustomerId;
+                result.Title = item.Title;
+                result.SubTitle = item.SubTitle;
+                result.ImgUrl = item.ImgUrl;
+                result.OpenDate = CommonMethod.DateToString(item.OpenDate);
                 // A missing EnabledMark defaults to 1, while a missing DeleteMark defaults to 0.
-                x.EnabledMark = item.EnabledMark == null ? 1 : item.EnabledMark.Value;
-                x.DeleteMark = item.DeleteMark == null ? 0 : item.DeleteMark.Value;
-                x.CreateDate = CommonMethod.DateToString(item.CreateDate);
-                x.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
-                m.Add(x);
+                result.EnabledMark = item.EnabledMark == null ? 1 : item.EnabledMark.Value;
+                result.DeleteMark = item.DeleteMark == null ? 0 : item.DeleteMark.Value;
+                result.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                result.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
+                list.Add(result);
             }
 
-            return m;
+            return list;
 
         }
 
@@ -273,7 +273,7 @@ namespace EVRADOR.ConvertObject
         /// </summary>
         public static List<ResClientGetListActivityNewProductBEntity> ResToGetListActivityNewProductB(IEnumerable<ActivityNewProductEntity> data)
         {
-            List<ResClientGetListActivityNewProductBEntity> m = new List<ResClientGetListActivityNewProductBEntity>();
+            List<ResClientGetListActivityNewProductBEntity> list = new List<ResClientGetListActivityNewProductBEntity>();
             // A null input gives an empty list here, unlike the factory and brand converters,
             // which return null.
             if (data != null)
@@ -284,11 +284,11 @@ namespace EVRADOR.ConvertObject
                 ActivityNewProductEntryBLL entryBll = new ActivityNewProductEntryBLL();
                 foreach (var item in data)
                 {
-                    ResClientGetListActivityNewProductBEntity x = ResClientGetListActivityNewProductBEntity.GetEntity();
-                    x.NewProductId = item.NewProductId;
-                    x.Title = item.Title;
-                    x.SubTitle = item.SubTitle;
-                    x.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                    ResClientGetListActivityNewProductBEntity result = ResClientGetListActivityNewProductBEntity.GetEntity();
+                    result.NewProductId = item.NewProductId;
+                    result.Title = item.Title;
+                    result.SubTitle = item.SubTitle;
+                    result.CreateDate = CommonMethod.DateToString(item.CreateDate);
 
                     //活动产品资料信息
                     if (!string.IsNullOrWhiteSpace(item.NewProductId))
@@ -296,13 +296,13 @@ namespace EVRADOR.ConvertObject
                         ReqClientGetListActivityNewProductEntryEntity temp = new ReqClientGetListActivityNewProductEntryEntity();
                         temp.NewProductId = item.NewProductId;
                         IEnumerable<ActivityNewProductEntryEntity> productEntrylist = entryBll.GetList(temp);
-                        x.NewProductEntry = ResToGetListActivityNewProductEntry(productEntrylist);
+                        result.NewProductEntry = ResToGetListActivityNewProductEntry(productEntrylist);
                     }
 
-                    m.Add(x);
+                    list.Add(result);
                 }
             }
-            return m;
+            return list;
 
         }
 
@@ -311,31 +311,31 @@ namespace EVRADOR.ConvertObject
         /// </summary>
         public static List<ResClientGetListActivityNewProductEntryEntity> ResToGetListActivityNewProductEntry(IEnumerable<ActivityNewProductEntryEntity> data)
         {
-            List<ResClientGetListActivityNewProductEntryEntity> m = new List<ResClientGetListActivityNewProductEntryEntity>();
+            List<ResClientGetListActivityNewProductEntryEntity> list = new List<ResClientGetListActivityNewProductEntryEntity>();
             // The BLL instances are created once and reused for every entry in the loop.
             ProductMainBLL bll = new ProductMainBLL();
             ActivityCodeBLL codeBll = new ActivityCodeBLL();
             foreach (var item in data)
             {
-                ResClientGetListActivityNewProductEntryEntity x = ResClientGetListActivityNewProductEntryEntity.GetEntity();
+                ResClientGetListActivityNewProductEntryEntity result = ResClientGetListActivityNewProductEntryEntity.GetEntity();
 
                 // There is one product lookup per entry, plus one creator lookup, one album lookup
                 // and one code lookup, so the cost grows linearly with the entry count.
-                ProductMainEntity p = bll.GetEntity(item.ProductId);
-                if (p != null) {
-                    UserContactEntity u = CommonMethod.GetFactoryUser(p.CreateUserId);
-                    if (u != null && !string.IsNullOrWhiteSpace(u.Avatar))
+                ProductMainEntity product = bll.GetEntity(item.ProductId);
+                if (product != null) {
+                    UserContactEntity creator = CommonMethod.GetFactoryUser(product.CreateUserId);
+                    if (creator != null && !string.IsNullOrWhiteSpace(creator.Avatar))
                     {
                         // Any avatar path without ".com" is treated as a storage key and prefixed
                         // with aliossUrl. A value that already contains ".com" is taken to be a
                         // full address and passed through unchanged. For example, "User/a.png"
                         // becomes aliossUrl + "User/a.png".
-                        if (!u.Avatar.Contains(".com"))
+                        if (!creator.Avatar.Contains(".com"))
                         {
-                            x.Avatar = aliossUrl + u.Avatar;
+                            result.Avatar = aliossUrl + creator.Avatar;
                         }
                         else {
-                            x.Avatar = u.Avatar;
+                            result.Avatar = creator.Avatar;
                         }
                     }
                     else
@@ -343,44 +343,44 @@ namespace EVRADOR.ConvertObject
                         // The creator exists but has no usable avatar, so the shared default image
                         // under aliossManageUrl is used. The missing-product branch below uses the
                         // same fallback, so every entry always gets an Avatar.
-                        x.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
+                        result.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
                     }
                 }
                 else
                 {
-                    x.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
+                    result.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
                 }
 
-                x.NewProductEntryId = item.NewProductEntryId;
-                x.NewProductId = item.NewProductId;
-                x.ProductId = item.ProductId;
-                x.FactoryId = item.FactoryId;
-                x.ChannelId = item.ChannelId;
-                x.GoodsNo = item.GoodsNo;
-                x.Title = item.Title;
+                result.NewProductEntryId = item.NewProductEntryId;
+                result.NewProductId = item.NewProductId;
+                result.ProductId = item.ProductId;
+                result.FactoryId = item.FactoryId;
+                result.ChannelId = item.ChannelId;
+                result.GoodsNo = item.GoodsNo;
+                result.Title = item.Title;
 
                 // This applies the same ".com" rule as the avatar. Here ImgUrl is dereferenced
                 // without a null check, so each entry record is expected to carry an image path.
                 if (!item.ImgUrl.Contains(".com"))
                 {
-                    x.ImgUrl = aliossUrl + item.ImgUrl;
+                    result.ImgUrl = aliossUrl + item.ImgUrl;
                 }
                 else
                 {
-                    x.ImgUrl = item.ImgUrl;
+                    result.ImgUrl = item.ImgUrl;
                 }
 
-                x.ZhaiYao = item.ZhaiYao;
-                x.Content = item.Content;
-                x.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
-                x.ClickCount = item.ClickCount == null ? 0 : item.ClickCount.Value;
-                x.DeleteMark = item.DeleteMark == null ? 0 : item.DeleteMark.Value;
-                x.CreateDate = CommonMethod.DateToString(item.CreateDate);
-                x.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
+                result.ZhaiYao = item.ZhaiYao;
+                result.Content = item.Content;
+                result.SortCode = item.SortCode == null ? 0 : item.SortCode.Value;
+                result.ClickCount = item.ClickCount == null ? 0 : item.ClickCount.Value;
+                result.DeleteMark = item.DeleteMark == null ? 0 : item.DeleteMark.Value;
+                result.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                result.ModifyDate = CommonMethod.DateToString(item.ModifyDate);
 
                 // Albums are loaded by ProductId with the fixed arguments 0 and null, the same as
                 // in the single-entry converter.
-                x.ImageAlbums = GetImageAlbumsList(item.ProductId, 0, null);
+                result.ImageAlbums = GetImageAlbumsList(item.ProductId, 0, null);
 
                 //推广码
                 if (!string.IsNullOrWhiteSpace(item.NewProductEntryId))
@@ -389,13 +389,13 @@ namespace EVRADOR.ConvertObject
                     // the value set by GetEntity.
                     LeaRun.Application.Entity.ActivityManage.ActivityCodeEntity code = codeBll.GetEntityByValueId(item.NewProductEntryId);
                     if (code != null) {
-                        x.CodeNo = code.CodeNo;
+                        result.CodeNo = code.CodeNo;
                     }
                 }
 
-                m.Add(x);
+                list.Add(result);
             }
-            return m;
+            return list;
 
         }
 
@@ -406,72 +406,72 @@ namespace EVRADOR.ConvertObject
         {
             // The entity is created before the null check, so a null record still yields a
             // non-null response with default fields rather than null.
-            ResClientGetListActivityNewProductEntryEntity x = ResClientGetListActivityNewProductEntryEntity.GetEntity();
+            ResClientGetListActivityNewProductEntryEntity result = ResClientGetListActivityNewProductEntryEntity.GetEntity();
 
             if (data != null)
             {
 
                 // This follows the same avatar, image and promotion code rules as the list version
                 // above. Keep the two in step when either changes.
-                ProductMainEntity p = new ProductMainBLL().GetEntity(data.ProductId);
-                if (p != null) {
-                    UserContactEntity u = CommonMethod.GetFactoryUser(p.CreateUserId);
-                    if (u != null && !string.IsNullOrWhiteSpace(u.Avatar))
+                ProductMainEntity product = new ProductMainBLL().GetEntity(data.ProductId);
+                if (product != null) {
+                    UserContactEntity creator = CommonMethod.GetFactoryUser(product.CreateUserId);
+                    if (creator != null && !string.IsNullOrWhiteSpace(creator.Avatar))
                     {
-                        if (!u.Avatar.Contains(".com"))
+                        if (!creator.Avatar.Contains(".com"))
                         {
-                            x.Avatar = aliossUrl + u.Avatar;
+                            result.Avatar = aliossUrl + creator.Avatar;
                         }
                         else {
-                            x.Avatar = u.Avatar;
+                            result.Avatar = creator.Avatar;
                         }
                     }
                     else
                     {
-                        x.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
+                        result.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
                     }
                 }
                 else
                 {
-                    x.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
+                    result.Avatar = aliossManageUrl + "Common/defaultAvatar.png";
                 }
 
-                x.NewProductEntryId = data.NewProductEntryId;
-                x.NewProductId = data.NewProductId;
-                x.ProductId = data.ProductId;
-                x.FactoryId = data.FactoryId;
-                x.ChannelId = data.ChannelId;
-                x.GoodsNo = data.GoodsNo;
-                x.Title = data.Title;
+                result.NewProductEntryId = data.NewProductEntryId;
+                result.NewProductId = data.NewProductId;
+                result.ProductId = data.ProductId;
+                result.FactoryId = data.FactoryId;
+                result.ChannelId = data.ChannelId;
+                result.GoodsNo = data.GoodsNo;
+                result.Title = data.Title;
 
                 if (!data.ImgUrl.Contains(".com"))
                 {
-                    x.ImgUrl = aliossUrl + data.ImgUrl;
+                    result.ImgUrl = aliossUrl + data.ImgUrl;
                 }
                 else
                 {
-                    x.ImgUrl = data.ImgUrl;
+                    result.ImgUrl = data.ImgUrl;
                 }
 
-                x.ZhaiYao = data.ZhaiYao;
-                x.Content = data.Content;
-                x.SortCode = data.SortCode == null ? 0 : data.SortCode.Value;
-                x.ClickCount = data.ClickCount == null ? 0 : data.ClickCount.Value;
-                x.DeleteMark = data.DeleteMark == null ? 0 : data.DeleteMark.Value;
-                x.CreateDate = CommonMethod.DateToString(data.CreateDate);
-                x.ModifyDate = CommonMethod.DateToString(data.ModifyDate);
-                x.ImageAlbums = GetImageAlbumsList(data.ProductId, 0, null);
+                result.ZhaiYao = data.ZhaiYao;
+                result.Content = data.Content;
+                result.SortCode = data.SortCode == null ? 0 : data.SortCode.Value;
+                result.ClickCount = data.ClickCount == null ? 0 : data.ClickCount.Value;
+                result.DeleteMark = data.DeleteMark == null ? 0 : data.DeleteMark.Value;
+                result.CreateDate = CommonMethod.DateToString(data.CreateDate);
+                result.ModifyDate = CommonMethod.DateToString(data.ModifyDate);
+                result.ImageAlbums = GetImageAlbumsList(data.ProductId, 0, null);
 
                 //推广码
                 if (!string.IsNullOrWhiteSpace(data.NewProductEntryId))
                 {
                     LeaRun.Application.Entity.ActivityManage.ActivityCodeEntity code = new ActivityCodeBLL().GetEntityByValueId(data.NewProductEntryId);
                     if (code != null) {
-                        x.CodeNo = code.CodeNo;
+                        result.CodeNo = code.CodeNo;
                     }
                 }
             }
-            return x;
+            return result;
 
         }
 

@@ -191,14 +191,14 @@ namespace EVRADOR.ConvertObject
                         // Items are gathered from the whole input, not only from rows that added a
                         // tag, so every row with this TagId becomes a TagItem, including repeated
                         // TagItemIds.
-                        IEnumerable<FactoryProductTagEntity> carItemList = factoryTagList.Where(p => p.TagId == item.TagId);
+                        IEnumerable<FactoryProductTagEntity> tagRows = factoryTagList.Where(p => p.TagId == item.TagId);
                         List<TagItem> tagItemList = new List<TagItem>();
-                        foreach (var carItem in carItemList)
+                        foreach (var tagRow in tagRows)
                         {
                             TagItem tagItem = new TagItem
                             {
-                                TagItemId = carItem.TagItemId,
-                                TagItemName = carItem.TagItemName
+                                TagItemId = tagRow.TagItemId,
+                                TagItemName = tagRow.TagItemName
                             };
                             tagItemList.Add(tagItem);
                         }
@@ -605,10 +605,10 @@ namespace EVRADOR.ConvertObject
                             // The watermark image path is Base64 encoded from the system default
                             // ANSI code page, then '+' becomes '-' and '/' becomes '_' so it can
                             // sit inside the OSS process parameter; '=' padding is left in place.
-                            string waterMarkVale = Convert.ToBase64String(Encoding.Default.GetBytes(url)).Replace("+", "-").Replace("/", "_");
+                            string waterMarkValue = Convert.ToBase64String(Encoding.Default.GetBytes(url)).Replace("+", "-").Replace("/", "_");
                             // g_se anchors the watermark in the bottom-right corner with zero
                             // offset on both axes.
-                            waterMark = "/watermark,image_" + waterMarkVale + ",g_se,x_0,y_0";
+                            waterMark = "/watermark,image_" + waterMarkValue + ",g_se,x_0,y_0";
                         }
                     }
                     // Albums are fetched per product, so one lookup is made for each shared

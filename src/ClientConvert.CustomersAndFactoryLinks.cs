@@ -167,37 +167,37 @@ namespace EVRADOR.ConvertObject
         {
             List<ResClientGetListCustomerEntity> list = new List<ResClientGetListCustomerEntity>();
             // An empty input yields an empty list. A null input throws when the loop starts.
-            foreach (var CustomerEntity in CustomerEntityList)
+            foreach (var customer in CustomerEntityList)
             {
                 #region 获取客户公司列表
                 ResClientGetListCustomerEntity output = ResClientGetListCustomerEntity.GetEntity();
-                output.CustomerId = CustomerEntity.CustomerId;
-                output.EnCode = CustomerEntity.EnCode;
-                output.FullName = CustomerEntity.FullName;
-                output.ShortName = CustomerEntity.ShortName;
-                output.ParentId = CustomerEntity.ParentId;
+                output.CustomerId = customer.CustomerId;
+                output.EnCode = customer.EnCode;
+                output.FullName = customer.FullName;
+                output.ShortName = customer.ShortName;
+                output.ParentId = customer.ParentId;
                 // The parent is looked up only within the list passed in. A parent outside this
                 // list gives an empty ParentFullName, and no extra database read is made.
-                if (!string.IsNullOrEmpty(CustomerEntity.ParentId))
+                if (!string.IsNullOrEmpty(customer.ParentId))
                 {
                     // This scans the whole list for each entry, so the cost grows with the square
                     // of the list length.
-                    CustomerEntity parent = CustomerEntityList.FirstOrDefault(p => p.CustomerId == CustomerEntity.ParentId);
+                    CustomerEntity parent = CustomerEntityList.FirstOrDefault(p => p.CustomerId == customer.ParentId);
                     output.ParentFullName = parent == null ? "" : parent.FullName;
                 }
-                output.Layer = CustomerEntity.Layer;
-                output.Province = CustomerEntity.Province;
-                output.City = CustomerEntity.City;
-                output.Contact = CustomerEntity.Contact;
-                output.Mobile = CustomerEntity.Mobile;
-                output.DeleteMark = !CustomerEntity.DeleteMark.HasValue ? 0 : CustomerEntity.DeleteMark.Value;
-                output.EnabledMark = !CustomerEntity.EnabledMark.HasValue ? 1 : CustomerEntity.EnabledMark.Value;
-                output.CheckMark = !CustomerEntity.CheckMark.HasValue ? 0 : CustomerEntity.CheckMark.Value;
-                output.Description = CustomerEntity.Description;
-                output.CreateDate = CommonMethod.DateToString(CustomerEntity.CreateDate);
-                output.ModifyDate = CommonMethod.DateToString(CustomerEntity.ModifyDate);
-                output.ModifyUserId = CustomerEntity.ModifyUserId;
-                output.ModifyUserName = CustomerEntity.ModifyUserName;
+                output.Layer = customer.Layer;
+                output.Province = customer.Province;
+                output.City = customer.City;
+                output.Contact = customer.Contact;
+                output.Mobile = customer.Mobile;
+                output.DeleteMark = !customer.DeleteMark.HasValue ? 0 : customer.DeleteMark.Value;
+                output.EnabledMark = !customer.EnabledMark.HasValue ? 1 : customer.EnabledMark.Value;
+                output.CheckMark = !customer.CheckMark.HasValue ? 0 : customer.CheckMark.Value;
+                output.Description = customer.Description;
+                output.CreateDate = CommonMethod.DateToString(customer.CreateDate);
+                output.ModifyDate = CommonMethod.DateToString(customer.ModifyDate);
+                output.ModifyUserId = customer.ModifyUserId;
+                output.ModifyUserName = customer.ModifyUserName;
 
                 list.Add(output);
                 #endregion
@@ -257,22 +257,22 @@ namespace EVRADOR.ConvertObject
         public static List<ResClientGetListCustomerTemEntity> ResToGetListCustomerTem(IEnumerable<CustomerTemEntity> CustomerTemEntityList)
         {
             List<ResClientGetListCustomerTemEntity> list = new List<ResClientGetListCustomerTemEntity>();
-            foreach (var CustomerTemEntity in CustomerTemEntityList)
+            foreach (var customerTem in CustomerTemEntityList)
             {
                 #region 获取客户公司列表
                 ResClientGetListCustomerTemEntity output = ResClientGetListCustomerTemEntity.GetEntity();
-                output.CustomerTemId = CustomerTemEntity.CustomerTemId;
-                output.EnCode = CustomerTemEntity.EnCode;
-                output.FullName = CustomerTemEntity.FullName;
-                output.Province = CustomerTemEntity.Province;
-                output.City = CustomerTemEntity.City;
-                output.Contact = CustomerTemEntity.Contact;
-                output.Mobile = CustomerTemEntity.Mobile;
+                output.CustomerTemId = customerTem.CustomerTemId;
+                output.EnCode = customerTem.EnCode;
+                output.FullName = customerTem.FullName;
+                output.Province = customerTem.Province;
+                output.City = customerTem.City;
+                output.Contact = customerTem.Contact;
+                output.Mobile = customerTem.Mobile;
                 // The same defaults apply as for the customer list: EnabledMark is 1 when unset
                 // and CheckMark is 0.
-                output.EnabledMark = !CustomerTemEntity.EnabledMark.HasValue ? 1 : CustomerTemEntity.EnabledMark.Value;
-                output.CheckMark = !CustomerTemEntity.CheckMark.HasValue ? 0 : CustomerTemEntity.CheckMark.Value;
-                output.CreateDate = CommonMethod.DateToString(CustomerTemEntity.CreateDate);
+                output.EnabledMark = !customerTem.EnabledMark.HasValue ? 1 : customerTem.EnabledMark.Value;
+                output.CheckMark = !customerTem.CheckMark.HasValue ? 0 : customerTem.CheckMark.Value;
+                output.CreateDate = CommonMethod.DateToString(customerTem.CreateDate);
 
                 list.Add(output);
                 #endregion
@@ -374,8 +374,8 @@ namespace EVRADOR.ConvertObject
                 {
                     if (item.FactoryId == factoryId)
                     {
-                        var data2 = data.FirstOrDefault(p => p.ChannelId == item.ChannelId);
-                        if (data2 == null)
+                        var submitted = data.FirstOrDefault(p => p.ChannelId == item.ChannelId);
+                        if (submitted == null)
                         {
                             listOfDelete.Add(item);
                         }
@@ -388,8 +388,8 @@ namespace EVRADOR.ConvertObject
                             // Only SortCode is compared. A changed ChannelName in the request
                             // never causes a Modify, and the stored ChannelName is carried into
                             // the new record.
-                            var data3 = data.FirstOrDefault(p => p.ChannelId == item.ChannelId && p.SortCode != item.SortCode);
-                            if (data3 != null)
+                            var changed = data.FirstOrDefault(p => p.ChannelId == item.ChannelId && p.SortCode != item.SortCode);
+                            if (changed != null)
                             {
                                 // The Modify record is a fresh entity keyed by the stored
                                 // FactoryProductChannelId. It is not the stored row itself, so
@@ -400,7 +400,7 @@ namespace EVRADOR.ConvertObject
                                 entity.FactoryId = factoryId;
                                 entity.ChannelId = item.ChannelId;
                                 entity.ChannelName = item.ChannelName;
-                                entity.SortCode = data3.SortCode;
+                                entity.SortCode = changed.SortCode;
                                 listOfModify.Add(entity);
                             }
                         }

@@ -69,7 +69,7 @@ namespace EVRADOR.ConvertObject
                 // Only the first customer id in the request selects the factory contacts, so the
                 // request must carry at least one id. The contact list is read once here and
                 // reused for every diamond.
-                IEnumerable<FactoryContactEntity> FactoryContactEntityList = new LeaRun.Application.Busines.CustomerManage.FactoryContactBLL().GetList(data.stringCustomerIds[0]);
+                IEnumerable<FactoryContactEntity> factoryContactList = new LeaRun.Application.Busines.CustomerManage.FactoryContactBLL().GetList(data.stringCustomerIds[0]);
 
                 List<LeaRun.Application.WCF.Entity.Client.ResClientGetListDiamondEntity> resObjList = new List<LeaRun.Application.WCF.Entity.Client.ResClientGetListDiamondEntity>();
                 foreach (LeaRun.Application.Entity.ProductManage.FlyDiamondEntity item in list)
@@ -113,10 +113,10 @@ namespace EVRADOR.ConvertObject
                     // contact row for the item's factory. When several rows share a factory, the
                     // first one found wins.
                     decimal diamondDiscount = 1;
-                    FactoryContactEntity FactoryContactEntity = FactoryContactEntityList.FirstOrDefault(p => p.FactoryId == item.FactoryId);
-                    if (FactoryContactEntity != null)
+                    FactoryContactEntity factoryContact = factoryContactList.FirstOrDefault(p => p.FactoryId == item.FactoryId);
+                    if (factoryContact != null)
                     {
-                        diamondDiscount = FactoryContactEntity.DiamondDiscount;
+                        diamondDiscount = factoryContact.DiamondDiscount;
                     }
                     // All four prices are scaled by the same factor and then converted to int.
                     // Convert.ToInt32 rounds to even at .5, so a factor of 0.95 on 1000.50 gives
@@ -340,12 +340,12 @@ namespace EVRADOR.ConvertObject
                     // The merged entry takes its channel name from the first item in this channel,
                     // even one that was merged away, and falls back to a fixed name only when
                     // there is none.
-                    LeaRun.Application.WCF.Entity.OrderGoods JMProduct = orderGoods.FirstOrDefault(p => p.ChannelId == LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id);
+                    LeaRun.Application.WCF.Entity.OrderGoods channelGroup = orderGoods.FirstOrDefault(p => p.ChannelId == LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id);
                     LeaRun.Application.WCF.Entity.OrderGoods NewOrderGood = new LeaRun.Application.WCF.Entity.OrderGoods();
                     NewOrderGood.GoldTypeItemId = "93ba8aac-5f13-4d3c-8e41-448189de4f12";
                     NewOrderGood.GoldTypeItemName = "足金999";
                     NewOrderGood.ChannelId = LeaRun.Application.WCF.Entity.EnumChannel.Inlay2Id;
-                    NewOrderGood.ChannelName = JMProduct != null ? JMProduct.ChannelName : "计件成品";
+                    NewOrderGood.ChannelName = channelGroup != null ? channelGroup.ChannelName : "计件成品";
                     NewOrderGood.GoodsData = GoodsDatas;
                     NewOrderGood.Quantity = NewQuantity;
                     NewOrderGood.GoldWeight = NewGoldWeight;
@@ -371,78 +371,78 @@ namespace EVRADOR.ConvertObject
                 // several rows of the same action, which one is taken depends on the order the
                 // rows are returned in. Matching compares ActionType with the enum member's name,
                 // so renaming a member breaks the match.
-                OrderStateEntity OrderStateEntity_09 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单有效.ToString());  //有效
-                if (OrderStateEntity_09 != null)
+                OrderStateEntity enabledAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单有效.ToString());  //有效
+                if (enabledAction != null)
                 {
-                    state.EnabledMarkDate = CommonMethod.DateToString(OrderStateEntity_09.CreateDate);
-                    state.EnabledMarkUserId = OrderStateEntity_09.CreateUserId;
-                    state.EnabledMarkUserName = OrderStateEntity_09.CreateUserName;
+                    state.EnabledMarkDate = CommonMethod.DateToString(enabledAction.CreateDate);
+                    state.EnabledMarkUserId = enabledAction.CreateUserId;
+                    state.EnabledMarkUserName = enabledAction.CreateUserName;
                 }
                 state.DeleteMark = orderEntity.DeleteMark == null ? 0 : orderEntity.DeleteMark.Value;
-                OrderStateEntity OrderStateEntity_09_1 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单删除.ToString());  //删除
-                if (OrderStateEntity_09_1 != null)
+                OrderStateEntity deleteAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单删除.ToString());  //删除
+                if (deleteAction != null)
                 {
-                    state.DeleteMarkDate = CommonMethod.DateToString(OrderStateEntity_09_1.CreateDate);
-                    state.DeleteMarkUserId = OrderStateEntity_09_1.CreateUserId;
-                    state.DeleteMarkUserName = OrderStateEntity_09_1.CreateUserName;
+                    state.DeleteMarkDate = CommonMethod.DateToString(deleteAction.CreateDate);
+                    state.DeleteMarkUserId = deleteAction.CreateUserId;
+                    state.DeleteMarkUserName = deleteAction.CreateUserName;
                 }
                 state.CheckCState = orderEntity.CheckCState;
                 // The C check stage is stamped by the 提交审核B端 action, B by 提交审核A端, and A by 送B审核结果.
                 // Each stage takes its stamp from the action that moves the order on to it.
-                OrderStateEntity OrderStateEntity_11 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.提交审核B端.ToString());  //B价查价
-                if (OrderStateEntity_11 != null)
+                OrderStateEntity checkCAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.提交审核B端.ToString());  //B价查价
+                if (checkCAction != null)
                 {
-                    state.CheckCDate = CommonMethod.DateToString(OrderStateEntity_11.CreateDate);
-                    state.CheckCUserId = OrderStateEntity_11.CreateUserId;
-                    state.CheckCUserName = OrderStateEntity_11.CreateUserName;
+                    state.CheckCDate = CommonMethod.DateToString(checkCAction.CreateDate);
+                    state.CheckCUserId = checkCAction.CreateUserId;
+                    state.CheckCUserName = checkCAction.CreateUserName;
                 }
                 state.CheckBState = orderEntity.CheckBState;
-                OrderStateEntity OrderStateEntity_12 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.提交审核A端.ToString());  //A价查价
-                if (OrderStateEntity_12 != null)
+                OrderStateEntity checkBAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.提交审核A端.ToString());  //A价查价
+                if (checkBAction != null)
                 {
-                    state.CheckBDate = CommonMethod.DateToString(OrderStateEntity_12.CreateDate);
-                    state.CheckBUserId = OrderStateEntity_12.CreateUserId;
-                    state.CheckBUserName = OrderStateEntity_12.CreateUserName;
+                    state.CheckBDate = CommonMethod.DateToString(checkBAction.CreateDate);
+                    state.CheckBUserId = checkBAction.CreateUserId;
+                    state.CheckBUserName = checkBAction.CreateUserName;
                 }
                 state.CheckAState = orderEntity.CheckAState;
-                OrderStateEntity OrderStateEntity_13 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.送B审核结果.ToString());  //审核报价
-                if (OrderStateEntity_13 != null)
+                OrderStateEntity checkAAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.送B审核结果.ToString());  //审核报价
+                if (checkAAction != null)
                 {
-                    state.CheckADate = CommonMethod.DateToString(OrderStateEntity_13.CreateDate);
-                    state.CheckAUserId = OrderStateEntity_13.CreateUserId;
-                    state.CheckAUserName = OrderStateEntity_13.CreateUserName;
+                    state.CheckADate = CommonMethod.DateToString(checkAAction.CreateDate);
+                    state.CheckAUserId = checkAAction.CreateUserId;
+                    state.CheckAUserName = checkAAction.CreateUserName;
                 }
                 state.PurchaseState = orderEntity.PurchaseState;
-                OrderStateEntity OrderStateEntity_15 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单采购.ToString());  //订单采购
-                if (OrderStateEntity_15 != null)
+                OrderStateEntity purchaseAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单采购.ToString());  //订单采购
+                if (purchaseAction != null)
                 {
-                    state.PurchaseDate = CommonMethod.DateToString(OrderStateEntity_15.CreateDate);
-                    state.PurchaseUserId = OrderStateEntity_15.CreateUserId;
-                    state.PurchaseUserName = OrderStateEntity_15.CreateUserName;
+                    state.PurchaseDate = CommonMethod.DateToString(purchaseAction.CreateDate);
+                    state.PurchaseUserId = purchaseAction.CreateUserId;
+                    state.PurchaseUserName = purchaseAction.CreateUserName;
                 }
                 state.BillState = orderEntity.BillState;
-                OrderStateEntity OrderStateEntity_16 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.已提供单据.ToString());  //已提交单据
-                if (OrderStateEntity_16 != null)
+                OrderStateEntity billAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.已提供单据.ToString());  //已提交单据
+                if (billAction != null)
                 {
-                    state.BillDate = CommonMethod.DateToString(OrderStateEntity_16.CreateDate);
-                    state.BillUserId = OrderStateEntity_16.CreateUserId;
-                    state.BillUserName = OrderStateEntity_16.CreateUserName;
+                    state.BillDate = CommonMethod.DateToString(billAction.CreateDate);
+                    state.BillUserId = billAction.CreateUserId;
+                    state.BillUserName = billAction.CreateUserName;
                 }
                 state.ExpressState = orderEntity.ExpressState;
-                OrderStateEntity OrderStateEntity_17 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单发货.ToString());  //订单发货
-                if (OrderStateEntity_17 != null)
+                OrderStateEntity expressAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单发货.ToString());  //订单发货
+                if (expressAction != null)
                 {
-                    state.ExpressDate = CommonMethod.DateToString(OrderStateEntity_17.CreateDate);
-                    state.ExpressUserId = OrderStateEntity_17.CreateUserId;
-                    state.ExpressUserName = OrderStateEntity_17.CreateUserName;
+                    state.ExpressDate = CommonMethod.DateToString(expressAction.CreateDate);
+                    state.ExpressUserId = expressAction.CreateUserId;
+                    state.ExpressUserName = expressAction.CreateUserName;
                 }
                 state.CompleteState = orderEntity.CompleteState;
-                OrderStateEntity OrderStateEntity_08 = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单完成.ToString());  //订单完成
-                if (OrderStateEntity_08 != null)
+                OrderStateEntity completeAction = orderStateList.FirstOrDefault(p => p.OrderId == orderEntity.OrderId && p.ActionType == LeaRun.Application.WCF.Entity.OrderState.订单完成.ToString());  //订单完成
+                if (completeAction != null)
                 {
-                    state.CompleteDate = CommonMethod.DateToString(OrderStateEntity_08.CreateDate);
-                    state.CompleteUserId = OrderStateEntity_08.CreateUserId;
-                    state.CompleteUserName = OrderStateEntity_08.CreateUserName;
+                    state.CompleteDate = CommonMethod.DateToString(completeAction.CreateDate);
+                    state.CompleteUserId = completeAction.CreateUserId;
+                    state.CompleteUserName = completeAction.CreateUserName;
                 }
             }
             res.State = state;

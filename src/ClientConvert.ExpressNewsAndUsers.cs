@@ -25,56 +25,56 @@ namespace EVRADOR.ConvertObject
             GoldWeightB = 0;
             foreach (var item in list)
             {
-                GoodsData g1 = new GoodsData();
+                GoodsData goods = new GoodsData();
 
-                g1.MarkCoordinate = item.MarkCoordinate;
-                g1.OrderEntryId = item.OrderEntryId;
-                g1.ProductId = item.ProductId;
-                g1.ProductCode = item.ProductCode;
-                g1.ProductName = item.ProductName;
-                g1.UnitId = item.UnitId;
+                goods.MarkCoordinate = item.MarkCoordinate;
+                goods.OrderEntryId = item.OrderEntryId;
+                goods.ProductId = item.ProductId;
+                goods.ProductCode = item.ProductCode;
+                goods.ProductName = item.ProductName;
+                goods.UnitId = item.UnitId;
 
                 if (item.ChannelId == EnumChannel.StoneId)
                 {
-                    g1.ImgUrl = aliossManageUrl + item.ImgUrl;
+                    goods.ImgUrl = aliossManageUrl + item.ImgUrl;
                 }
                 else
                 {
-                    g1.ImgUrl = aliossOrderUrl + item.ImgUrl + OssImage.GetOssImageByDevice(device);
+                    goods.ImgUrl = aliossOrderUrl + item.ImgUrl + OssImage.GetOssImageByDevice(device);
                 }
-                g1.Barcode = item.Barcode;
-                g1.MarkNum = item.MarkNum;
+                goods.Barcode = item.Barcode;
+                goods.MarkNum = item.MarkNum;
                 if (item.ChannelId == EnumChannel.GoldId)
                 {
                     string[] imgUrls = item.MarkImgUrl.Split(',');
                     if (imgUrls != null && imgUrls.Length == 2)
                     {
-                        g1.MarkImgUrl = aliossOrderUrl + imgUrls[0] + OssImage.GetOssImageByDevice(device);
-                        g1.MarkOriginalImgUrl = aliossOrderUrl + imgUrls[1];
+                        goods.MarkImgUrl = aliossOrderUrl + imgUrls[0] + OssImage.GetOssImageByDevice(device);
+                        goods.MarkOriginalImgUrl = aliossOrderUrl + imgUrls[1];
                     }
                     else
                     {
-                        g1.MarkImgUrl = aliossOrderUrl + item.MarkImgUrl + OssImage.GetOssImageByDevice(device);
+                        goods.MarkImgUrl = aliossOrderUrl + item.MarkImgUrl + OssImage.GetOssImageByDevice(device);
                     }
                 }
 
-                g1.Parameter = item.Parameter;
-                g1.SupplyPrice = item.SupplyPrice == null ? 0 : (decimal)item.SupplyPrice;
-                g1.Price = item.Price == null ? 0 : (decimal)item.Price;
-                g1.Quantity = item.Quantity;
-                g1.RealQuantity = item.RealQuantity;
-                g1.PurchaseState = item.PurchaseState;
-                g1.Description = item.Description;
-                g1.EnterprisePrice = item.EnterprisePrice == null ? 0 : Convert.ToInt32(item.EnterprisePrice);
-                g1.AgentPrice = item.AgentPrice == null ? 0 : Convert.ToInt32(item.AgentPrice);
-                g1.Fee = item.Fee == null ? 0 : (decimal)item.Fee;
-                g1.AddFee = item.AddFee == null ? 0 : (decimal)item.AddFee;
+                goods.Parameter = item.Parameter;
+                goods.SupplyPrice = item.SupplyPrice == null ? 0 : (decimal)item.SupplyPrice;
+                goods.Price = item.Price == null ? 0 : (decimal)item.Price;
+                goods.Quantity = item.Quantity;
+                goods.RealQuantity = item.RealQuantity;
+                goods.PurchaseState = item.PurchaseState;
+                goods.Description = item.Description;
+                goods.EnterprisePrice = item.EnterprisePrice == null ? 0 : Convert.ToInt32(item.EnterprisePrice);
+                goods.AgentPrice = item.AgentPrice == null ? 0 : Convert.ToInt32(item.AgentPrice);
+                goods.Fee = item.Fee == null ? 0 : (decimal)item.Fee;
+                goods.AddFee = item.AddFee == null ? 0 : (decimal)item.AddFee;
 
 
-                goodsList.Add(g1);
-                intQuantity = intQuantity + g1.Quantity;
-                GoldWeight = GoldWeight + (item.GoldWeight == null ? 0 : (decimal)item.GoldWeight) * g1.Quantity;
-                GoldWeightB = GoldWeightB + (item.GoldWeightB == null ? 0 : (decimal)item.GoldWeightB) * g1.Quantity;
+                goodsList.Add(goods);
+                intQuantity = intQuantity + goods.Quantity;
+                GoldWeight = GoldWeight + (item.GoldWeight == null ? 0 : (decimal)item.GoldWeight) * goods.Quantity;
+                GoldWeightB = GoldWeightB + (item.GoldWeightB == null ? 0 : (decimal)item.GoldWeightB) * goods.Quantity;
 
             }
             return goodsList;
@@ -85,16 +85,16 @@ namespace EVRADOR.ConvertObject
             List<ResOrderNoteEntity> listentity = new List<ResOrderNoteEntity>();
             foreach (var item in list)
             {
-                ResOrderNoteEntity p = ResOrderNoteEntity.GetEntity();
-                p.OrderNoteId = item.OrderNoteId;
-                p.OrderId = item.OrderId;
-                p.NoteType = item.NoteType;
-                p.Note = item.Note;
-                p.DeleteMark = item.DeleteMark;
-                p.CreateDate = CommonMethod.DateToString(item.CreateDate);
-                p.CreateUserId = item.CreateUserId;
-                p.CreateUserName = item.CreateUserName;
-                listentity.Add(p);
+                ResOrderNoteEntity note = ResOrderNoteEntity.GetEntity();
+                note.OrderNoteId = item.OrderNoteId;
+                note.OrderId = item.OrderId;
+                note.NoteType = item.NoteType;
+                note.Note = item.Note;
+                note.DeleteMark = item.DeleteMark;
+                note.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                note.CreateUserId = item.CreateUserId;
+                note.CreateUserName = item.CreateUserName;
+                listentity.Add(note);
             }
             return listentity;
         }
@@ -104,14 +104,14 @@ namespace EVRADOR.ConvertObject
             List<ResClientGetListOrderExpressEntity> listentity = new List<ResClientGetListOrderExpressEntity>();
             foreach (var item in expressList)
             {
-                ResClientGetListOrderExpressEntity p = ResClientGetListOrderExpressEntity.GetEntity();
-                p.OrderExpressId = item.OrderExpressId;
-                p.ExpressId = item.ExpressId;
-                p.ExpressName = item.ExpressName;
-                p.ExpressNo = item.ExpressNo;
-                p.ExpressFee = item.ExpressFee == null ? 0 : (decimal)item.ExpressFee;
-                p.ExpressState = item.ExpressState == null ? 0 : (int)item.ExpressState;
-                p.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                ResClientGetListOrderExpressEntity express = ResClientGetListOrderExpressEntity.GetEntity();
+                express.OrderExpressId = item.OrderExpressId;
+                express.ExpressId = item.ExpressId;
+                express.ExpressName = item.ExpressName;
+                express.ExpressNo = item.ExpressNo;
+                express.ExpressFee = item.ExpressFee == null ? 0 : (decimal)item.ExpressFee;
+                express.ExpressState = item.ExpressState == null ? 0 : (int)item.ExpressState;
+                express.CreateDate = CommonMethod.DateToString(item.CreateDate);
 
                 //获取物流信息
                 if (entryList != null)
@@ -135,18 +135,18 @@ namespace EVRADOR.ConvertObject
                         List<LeaRun.Application.WCF.Entity.Client.OrderExpressEntry> list = new List<LeaRun.Application.WCF.Entity.Client.OrderExpressEntry>();
                         if (model.showapi_res_body.data != null)
                         {
-                            foreach (var item1 in model.showapi_res_body.data)
+                            foreach (var trace in model.showapi_res_body.data)
                             {
                                 LeaRun.Application.WCF.Entity.Client.OrderExpressEntry entry = new LeaRun.Application.WCF.Entity.Client.OrderExpressEntry();
-                                entry.ExpressTime = item1.time;
-                                entry.ExpressRemark = item1.context;
+                                entry.ExpressTime = trace.time;
+                                entry.ExpressRemark = trace.context;
                                 list.Add(entry);
                             }
-                            p.OrderExpressEntry = list;
+                            express.OrderExpressEntry = list;
                         }
                     }
                 }
-                listentity.Add(p);
+                listentity.Add(express);
             }
             return listentity;
         }
@@ -273,8 +273,8 @@ namespace EVRADOR.ConvertObject
 
                 foreach (var item in oldEntity)
                 {
-                    Authorize authorizEntity = data.Authorize.FirstOrDefault(p => p.NavName == item.NavName);
-                    if (authorizEntity == null)
+                    Authorize authorize = data.Authorize.FirstOrDefault(p => p.NavName == item.NavName);
+                    if (authorize == null)
                     {//删除
                         authorizeDele.Add(item);
                     }
@@ -283,8 +283,8 @@ namespace EVRADOR.ConvertObject
                         CustomerAuthorizeEntity entity = new CustomerAuthorizeEntity();
                         entity.Modify(item.ActionId);
                         entity.GroupId = item.GroupId;
-                        entity.NavName = authorizEntity.NavName;
-                        entity.ActionType = string.Join(",", authorizEntity.ActionType);
+                        entity.NavName = authorize.NavName;
+                        entity.ActionType = string.Join(",", authorize.ActionType);
                         authorizeUpdate.Add(entity);
                     }
                 }

@@ -79,10 +79,10 @@ namespace EVRADOR.ConvertObject
                     // updated or deleted by this call.
                     if (item.FactoryId == factoryId)
                     {
-                        var models = data.FirstOrDefault(p => p.GoldTypeItemId == item.GoldTypeItemId);
+                        var requested = data.FirstOrDefault(p => p.GoldTypeItemId == item.GoldTypeItemId);
                         // A stored row the client no longer sends is queued for deletion. An empty
                         // request list therefore deletes every row of this factory.
-                        if (models == null)
+                        if (requested == null)
                         {
                             //客户端设置数据为空，那需要删除
                             deleteEntity.Add(item);
@@ -111,7 +111,7 @@ namespace EVRADOR.ConvertObject
                                 // Price is reset to 0 on every update, like on creation, so a
                                 // stored price does not survive a sort change.
                                 updateModel.Price = 0;
-                                updateModel.SortCode = models.SortCode;
+                                updateModel.SortCode = requested.SortCode;
                                 updateEntity.Add(updateModel);
                             }
                         }
@@ -144,10 +144,10 @@ namespace EVRADOR.ConvertObject
         /// ProductId. It also returns quoted, comma-separated category and product id lists for
         /// image lookups.
         /// </summary>
-        public static Dictionary<OperationType, List<FactoryProductMainEntity>> GetFactoryProductMain(IEnumerable<ProductMainEntity> data, IEnumerable<FactoryProductMainEntity> oldEntity, string customerId, string factoryId, out string stringCategorys, out string stringTags)
+        public static Dictionary<OperationType, List<FactoryProductMainEntity>> GetFactoryProductMain(IEnumerable<ProductMainEntity> data, IEnumerable<FactoryProductMainEntity> oldEntity, string customerId, string factoryId, out string stringCategorys, out string stringProducts)
         {
             stringCategorys = "";
-            stringTags = "";
+            stringProducts = "";
             if (data != null)
             {
                 List<string> categorylist = new List<string>();
@@ -185,8 +185,8 @@ namespace EVRADOR.ConvertObject
                 {
                     if (item.FactoryId == factoryId)
                     {
-                        var models = data.FirstOrDefault(p => p.ProductId == item.ProductId);
-                        if (models == null)
+                        var requested = data.FirstOrDefault(p => p.ProductId == item.ProductId);
+                        if (requested == null)
                         {
                             deleteEntity.Add(item);
                         }
@@ -197,11 +197,11 @@ namespace EVRADOR.ConvertObject
                             {
                                 productlist.Add("'" + item.ProductId + "'");
                             }
-                            // The category comes from the matching request item (models), not from
+                            // The category comes from the matching request item (requested), not from
                             // the stored row, which has no category field here.
-                            if (!categorylist.Contains("'" + models.CategoryId + "'"))
+                            if (!categorylist.Contains("'" + requested.CategoryId + "'"))
                             {
-                                categorylist.Add("'" + models.CategoryId + "'");
+                                categorylist.Add("'" + requested.CategoryId + "'");
                             }
                             // Only a SortCode change leads to an update. Matching is by ProductId
                             // alone within this factory's rows.
@@ -212,7 +212,7 @@ namespace EVRADOR.ConvertObject
                                 updateModel.CustomerId = customerId;
                                 updateModel.FactoryId = factoryId;
                                 updateModel.ProductId = item.ProductId;
-                                updateModel.SortCode = models.SortCode;
+                                updateModel.SortCode = requested.SortCode;
                                 updateEntity.Add(updateModel);
                             }
                         }
@@ -225,8 +225,7 @@ namespace EVRADOR.ConvertObject
                 if (deleteEntity != null && deleteEntity.Count > 0)
                     result.Add(OperationType.Delete, deleteEntity);
                 stringCategorys = string.Join(",", categorylist);
-                // The product id list is returned through stringTags.
-                stringTags = string.Join(",", productlist);
+                stringProducts = string.Join(",", productlist);
                 return result;
             }
             return null;
@@ -268,8 +267,8 @@ namespace EVRADOR.ConvertObject
                 {
                     if (item.FactoryId == factoryId)
                     {
-                        var models = data.FirstOrDefault(p => p.CategoryId == item.CategoryId);
-                        if (models == null)
+                        var requested = data.FirstOrDefault(p => p.CategoryId == item.CategoryId);
+                        if (requested == null)
                         {
                             deleteEntity.Add(item);
                         }
@@ -282,7 +281,7 @@ namespace EVRADOR.ConvertObject
                             updateModel.CategoryId = item.CategoryId;
                             updateModel.CategoryName = item.CategoryName;
                             updateModel.ParentId = item.ParentId;
-                            updateModel.SortCode = models.SortCode;
+                            updateModel.SortCode = requested.SortCode;
                             updateEntity.Add(updateModel);
                         }
                     }
@@ -334,8 +333,8 @@ namespace EVRADOR.ConvertObject
                 {
                     if (item.FactoryId == factoryId)
                     {
-                        var models = data.FirstOrDefault(p => p.TagItemId == item.TagItemId);
-                        if (models == null)
+                        var requested = data.FirstOrDefault(p => p.TagItemId == item.TagItemId);
+                        if (requested == null)
                         {
                             deleteEntity.Add(item);
                         }
@@ -346,7 +345,7 @@ namespace EVRADOR.ConvertObject
                             updateModel.CustomerId = customerId;
                             updateModel.FactoryId = factoryId;
                             updateModel.TagItemId = item.TagItemId;
-                            updateModel.TagItemName = models.TagItemName;
+                            updateModel.TagItemName = requested.TagItemName;
                             updateEntity.Add(updateModel);
                         }
                     }
@@ -368,7 +367,7 @@ namespace EVRADOR.ConvertObject
         /// This builds the factory product reply. Channels and gold items are filtered to the
         /// contact's factory. A null contact gives null.
         /// </summary>
-        public static ResClientFactoryProductEntity ResToGetFactoryProduct(FactoryContactEntity data, IEnumerable<FactoryProductChannelEntity> channelList, IEnumerable<FactoryProductGoldTypeItemEntity> goldTypeItemList, IEnumerable<FactoryProductDiamondEntity> miamondList)
+        public static ResClientFactoryProductEntity ResToGetFactoryProduct(FactoryContactEntity data, IEnumerable<FactoryProductChannelEntity> channelList, IEnumerable<FactoryProductGoldTypeItemEntity> goldTypeItemList, IEnumerable<FactoryProductDiamondEntity> diamondList)
         {
             if (data != null)
             {
@@ -385,7 +384,7 @@ namespace EVRADOR.ConvertObject
                 if (!string.IsNullOrEmpty(data.FactoryId))
                 {
                     List<FactoryProductChannel> channel = new List<FactoryProductChannel>();
-                    // channelList must not be null here; only miamondList is null-checked.
+                    // channelList must not be null here; only diamondList is null-checked.
                     foreach (var item in channelList)
                     {
                         if (item.FactoryId == data.FactoryId)
@@ -421,10 +420,10 @@ namespace EVRADOR.ConvertObject
                 #region 钻石报价
                 // A single FactoryDiamondChannel is filled from the list. Each item writes the
                 // same fields, so the values left are those of the list's final item.
-                if (miamondList != null)
+                if (diamondList != null)
                 {
                     FactoryDiamondChannel diamondChannel = new FactoryDiamondChannel();
-                    foreach (var item in miamondList)
+                    foreach (var item in diamondList)
                     {
                         diamondChannel.Spot = item.Spot;
                         diamondChannel.Label = item.Label;

@@ -26,7 +26,7 @@ namespace EVRADOR.ConvertObject
         public static List<ResClientGetExportListOrderEntity> ResGetExportListOrder(IEnumerable<OrderEntity> list, IEnumerable<CartEntityExt> orderEntryGroupByList, IEnumerable<OrderEntryEntity> orderEntryEntity, int device)
         {
             //转成订单类
-            var resOrderLise = new List<ResClientGetExportListOrderEntity>();
+            var resOrderList = new List<ResClientGetExportListOrderEntity>();
             // Produces one response record per order, in the order the orders are given; an empty
             // order list gives an empty result.
             foreach (var item in list)
@@ -85,13 +85,13 @@ namespace EVRADOR.ConvertObject
                         // Picks the line items of this order that share the group's gold type and
                         // channel, so the totals below cover exactly one group. The query is
                         // re-run over the full line item list for every group of every order.
-                        var stringData = orderEntryEntity.Where(p => p.OrderId == item.OrderId && p.GoldTypeItemId == orderGroupBy.GoldTypeItemId && p.ChannelId == orderGroupBy.ChannelId);
+                        var groupEntries = orderEntryEntity.Where(p => p.OrderId == item.OrderId && p.GoldTypeItemId == orderGroupBy.GoldTypeItemId && p.ChannelId == orderGroupBy.ChannelId);
                         int quantity = 0;
                         Decimal goldWeight = 0;
                         Decimal goldWeightB = 0;
                         // GetOrderData fills the three totals through out parameters, so they must
                         // be copied onto the goods record after the call returns.
-                        og.GoodsData = GetOrderData(stringData, out quantity, out goldWeight, out goldWeightB, device);
+                        og.GoodsData = GetOrderData(groupEntries, out quantity, out goldWeight, out goldWeightB, device);
                         og.Quantity = quantity;
                         og.GoldWeight = goldWeight;
                         og.GoldWeightB = goldWeightB;
@@ -99,9 +99,9 @@ namespace EVRADOR.ConvertObject
                     orderGoods.Add(og);
                 }
                 resOrder.OrderGoods = orderGoods;
-                resOrderLise.Add(resOrder);
+                resOrderList.Add(resOrder);
             }
-            return resOrderLise;
+            return resOrderList;
         }
 
         /// <summary>

@@ -189,21 +189,21 @@ namespace EVRADOR.ConvertObject
                     // also passes.
                     if (EnumChannel.StoneId == cartEntity.ChannelId)
                     {
-                        DiamondEntity currentTEntity = new DiamondBLL().GetEntity(cartEntity.ProductId);
-                        if (currentTEntity == null)
+                        DiamondEntity currentDiamond = new DiamondBLL().GetEntity(cartEntity.ProductId);
+                        if (currentDiamond == null)
                         {
                             stringOutMsg = "当前裸石【" + cartEntity.Title + "】已销售";
                             return null;
                         }
-                        var statusId = currentTEntity.Status == null ? 0 : currentTEntity.Status.Value;
+                        var statusId = currentDiamond.Status == null ? 0 : currentDiamond.Status.Value;
                         if (statusId == 2)
                         {
-                            stringOutMsg = "当前裸石【" + currentTEntity.Certificate + "】已被他人预定";
+                            stringOutMsg = "当前裸石【" + currentDiamond.Certificate + "】已被他人预定";
                             return null;
                         }
                         else if (statusId == 3)
                         {
-                            stringOutMsg = "当前裸石【" + currentTEntity.Certificate + "】已销售";
+                            stringOutMsg = "当前裸石【" + currentDiamond.Certificate + "】已销售";
                             return null;
                         }
                     }

@@ -35,29 +35,29 @@ namespace EVRADOR.ConvertObject
             {
                 foreach (var item in GoodsList)
                 {
-                    ResClientGoodsSpecEntity Rentity = new ResClientGoodsSpecEntity();
-                    Rentity.GoodsSpecId = item.GoodsSpecId;
-                    Rentity.ProductId = item.ProductId;
-                    Rentity.SpecName = item.SpecName;
+                    ResClientGoodsSpecEntity spec = new ResClientGoodsSpecEntity();
+                    spec.GoodsSpecId = item.GoodsSpecId;
+                    spec.ProductId = item.ProductId;
+                    spec.SpecName = item.SpecName;
                     // The 150 thumbnail style is appended only when there is a SpecImgUrl.
                     if (!string.IsNullOrEmpty(item.SpecImgUrl))
                     {
-                        Rentity.SpecImgUrl = aliossUrl + item.SpecImgUrl + OssImage.i150;
+                        spec.SpecImgUrl = aliossUrl + item.SpecImgUrl + OssImage.i150;
                     }
-                    Rentity.SortCode = item.SortCode.HasValue ? item.SortCode.Value : 0;
-                    Rentity.CreateDate = CommonMethod.DateToString(item.CreateDate);
+                    spec.SortCode = item.SortCode.HasValue ? item.SortCode.Value : 0;
+                    spec.CreateDate = CommonMethod.DateToString(item.CreateDate);
 
                     // SelectMark marks the spec that belongs to the product being viewed (1).
                     // Every sibling spec gets 0.
                     if (item.ProductId == ProductId)
                     {
-                        Rentity.SelectMark = 1;
+                        spec.SelectMark = 1;
                     }
                     else
                     {
-                        Rentity.SelectMark = 0;
+                        spec.SelectMark = 0;
                     }
-                    list.Add(Rentity);
+                    list.Add(spec);
                 }
             }
             return list;
@@ -121,7 +121,7 @@ namespace EVRADOR.ConvertObject
                 {
                     entity.ProductId = data.ProductId;
                 }
-                string Zkey = string.Empty;
+                string waterMark = string.Empty;
                 //图片加水印
                 if (data.ChannelId == EnumChannel.BookId)
                 {
@@ -141,16 +141,16 @@ namespace EVRADOR.ConvertObject
                                 // becomes '-' and '/' becomes '_'; padding '=' is kept as
                                 // produced. The bytes come from Encoding.Default, so non-ASCII ids
                                 // depend on the server code page.
-                                string keystr = Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(url)).Replace("+", "-").Replace("/", "_");
-                                // Zkey is appended to the large image link only, after
+                                string waterMarkValue = Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(url)).Replace("+", "-").Replace("/", "_");
+                                // waterMark is appended to the large image link only, after
                                 // OssImage.i1000, so it adds one more step to that processing
                                 // chain; the thumbnail stays unmarked.
-                                Zkey = "/watermark,image_" + keystr + ",g_se,x_0,y_0";
+                                waterMark = "/watermark,image_" + waterMarkValue + ",g_se,x_0,y_0";
                             }
                         }
                     }
                 }
-                entity.ImageAlbums = GetImageAlbumsList(entity.ProductId, dataList.device, Zkey);
+                entity.ImageAlbums = GetImageAlbumsList(entity.ProductId, dataList.device, waterMark);
                 entity.TagAlbums = GetTagAlbumsList(entity.ProductId);
                 //处理库存
                 int cartNum = data.BookQuantity.HasValue ? data.BookQuantity.Value : 0;
@@ -226,14 +226,14 @@ namespace EVRADOR.ConvertObject
             // operator given in manageId. customerEntity is dereferenced without a null check.
             var topCustomerId = CommonMethod.GetTopCustomerId(data.manageId);
             var customerEntity = CommonMethod.GetCustomer(topCustomerId);
-            List<ResClientGetListCartEntity> data_ResClientGetListCartEntity = new List<ResClientGetListCartEntity>();
+            List<ResClientGetListCartEntity> cartGroups = new List<ResClientGetListCartEntity>();
             foreach (CartEntityExt item in listGroupBy)
             {
-                ResClientGetListCartEntity en = ResClientGetListCartEntity.GetEntity();
-                en.GoldTypeItemId = item.GoldTypeItemId;
-                en.GoldTypeItemName = item.GoldTypeItemName;
-                en.ChannelId = item.ChannelId;
-                en.ChannelName = item.ChannelName;
+                ResClientGetListCartEntity cartGroup = ResClientGetListCartEntity.GetEntity();
+                cartGroup.GoldTypeItemId = item.GoldTypeItemId;
+                cartGroup.GoldTypeItemName = item.GoldTypeItemName;
+                cartGroup.ChannelId = item.ChannelId;
+                cartGroup.ChannelName = item.ChannelName;
                 bool boolNotOpen = false;
                 if (list != null)
                 {
@@ -249,61 +249,61 @@ namespace EVRADOR.ConvertObject
 
                     // Cart rows are matched to their group by gold type and channel together. Rows
                     // whose pair is not in listGroupBy are never returned.
-                    var list2 = list.Where(p => p.GoldTypeItemId == item.GoldTypeItemId && p.ChannelId == item.ChannelId);
+                    var groupCarts = list.Where(p => p.GoldTypeItemId == item.GoldTypeItemId && p.ChannelId == item.ChannelId);
                     int Quantity;
                     decimal GoldWeight;
                     decimal GoldWeightB;
-                    en.CartData = GetCartData(list2, boolNotOpen, stringMsg, data, out Quantity, out GoldWeight, out GoldWeightB);
-                    en.Quantity = Quantity;
-                    en.GoldWeight = GoldWeight;
-                    en.GoldWeightB = GoldWeightB;
+                    cartGroup.CartData = GetCartData(groupCarts, boolNotOpen, stringMsg, data, out Quantity, out GoldWeight, out GoldWeightB);
+                    cartGroup.Quantity = Quantity;
+                    cartGroup.GoldWeight = GoldWeight;
+                    cartGroup.GoldWeightB = GoldWeightB;
                 }
-                data_ResClientGetListCartEntity.Add(en);
+                cartGroups.Add(cartGroup);
             }
             //处理 黄金材质足金925 修改为足金999
             if (customerEntity.BrandId == "971ca80a-ca1a-4813-beff-35ad07ee5567")
             {
-                List<ResClientGetListCartEntity> data_ResClientGetListCartEntity2 = new List<ResClientGetListCartEntity>();
+                List<ResClientGetListCartEntity> mergedCartGroups = new List<ResClientGetListCartEntity>();
                 List<CartData> CartDataAdd = new List<CartData>();
                 int intQuantity = 0;
                 decimal GoldWeight = 0;
                 decimal GoldWeightB = 0;
-                foreach (var i in data_ResClientGetListCartEntity)
+                foreach (var cartGroup in cartGroups)
                 {
-                    if (i.GoldTypeItemId == "93ba8aac-5f13-4d3c-8e41-448189de4f12" || i.GoldTypeItemId == "8250b4b5-4547-45e1-abb3-197ce2c93bc9" || i.GoldTypeItemId == "757a4843-cb4e-4790-ad3e-df9bc762fce9")
+                    if (cartGroup.GoldTypeItemId == "93ba8aac-5f13-4d3c-8e41-448189de4f12" || cartGroup.GoldTypeItemId == "8250b4b5-4547-45e1-abb3-197ce2c93bc9" || cartGroup.GoldTypeItemId == "757a4843-cb4e-4790-ad3e-df9bc762fce9")
                     {
-                        if (i.ChannelId == EnumChannel.Inlay2Id)
+                        if (cartGroup.ChannelId == EnumChannel.Inlay2Id)
                         {
                             //计件成品
-                            CartDataAdd.AddRange(i.CartData);
-                            intQuantity += i.Quantity;
-                            GoldWeight += i.GoldWeight;
-                            GoldWeightB += i.GoldWeightB;
+                            CartDataAdd.AddRange(cartGroup.CartData);
+                            intQuantity += cartGroup.Quantity;
+                            GoldWeight += cartGroup.GoldWeight;
+                            GoldWeightB += cartGroup.GoldWeightB;
                             continue;
                         }
                     }
-                    data_ResClientGetListCartEntity2.Add(i);
+                    mergedCartGroups.Add(cartGroup);
                 }
                 //处理计件成品
                 if (CartDataAdd.Count > 0)
                 {
                     // The channel name is taken from the pre-merge list so the displayed name
                     // stays consistent; the literal is used only if no such group exists.
-                    var odj1 = data_ResClientGetListCartEntity.FirstOrDefault(p => p.ChannelId == EnumChannel.Inlay2Id);
+                    var channelGroup = cartGroups.FirstOrDefault(p => p.ChannelId == EnumChannel.Inlay2Id);
                     var cartEntity = new ResClientGetListCartEntity();
                     cartEntity.GoldTypeItemId = "93ba8aac-5f13-4d3c-8e41-448189de4f12";
                     cartEntity.GoldTypeItemName = "足金999";
                     cartEntity.ChannelId = EnumChannel.Inlay2Id;
-                    cartEntity.ChannelName = odj1 == null ? "计件成品" : odj1.ChannelName;
+                    cartEntity.ChannelName = channelGroup == null ? "计件成品" : channelGroup.ChannelName;
                     cartEntity.CartData = CartDataAdd;
                     cartEntity.Quantity = intQuantity;
                     cartEntity.GoldWeight = GoldWeight;
                     cartEntity.GoldWeightB = GoldWeightB;
-                    data_ResClientGetListCartEntity2.Add(cartEntity);
+                    mergedCartGroups.Add(cartEntity);
                 }
-                data_ResClientGetListCartEntity = data_ResClientGetListCartEntity2;
+                cartGroups = mergedCartGroups;
             }
-            return data_ResClientGetListCartEntity;
+            return cartGroups;
 
         }
         private static List<CartData> GetCartData(IEnumerable<FlyCartEntity> list, bool boolNotOpen, string stringMsg, ReqClientEditListCutEntity data,
@@ -376,9 +376,9 @@ namespace EVRADOR.ConvertObject
                     {
                         // For inlay items, the fee and additional fee come from the stock snapshot
                         // JSON saved with the cart row, not from the product.
-                        var odjKT = cart.StockData.ToObject<ResClientGetListKTStockEntity>();
-                        cartData.Fee = odjKT.FeePrice;
-                        cartData.AddFee = odjKT.OtherPrice;
+                        var stockKT = cart.StockData.ToObject<ResClientGetListKTStockEntity>();
+                        cartData.Fee = stockKT.FeePrice;
+                        cartData.AddFee = stockKT.OtherPrice;
                     }
                     // The last argument selects the stock kind: 1 for inlay piece goods and 2 for
                     // ring mounts. An empty inlay result means the piece has been sold.
@@ -430,10 +430,10 @@ namespace EVRADOR.ConvertObject
                 else if (cart.ChannelId == EnumChannel.StoneId)//裸钻现货
                 {
                     DiamondBLL diamondbll = new DiamondBLL();
-                    var _diamondEntity = diamondbll.GetEntity(cart.ProductId);
-                    if (_diamondEntity != null)
+                    var diamondEntity = diamondbll.GetEntity(cart.ProductId);
+                    if (diamondEntity != null)
                     {
-                        if (_diamondEntity.Status != 1)
+                        if (diamondEntity.Status != 1)
                         {
                             cartData.EnabledMark = 0;
                             cartData.EnabledMsg = "当前商品已预定。";
@@ -448,10 +448,10 @@ namespace EVRADOR.ConvertObject
                 else if (cart.ChannelId == EnumChannel.StoneId)//彩钻现货
                 {
                     DiamondBLL diamondbll = new DiamondBLL();
-                    var _diamondEntity = diamondbll.GetEntity(cart.ProductId);
-                    if (_diamondEntity != null)
+                    var diamondEntity = diamondbll.GetEntity(cart.ProductId);
+                    if (diamondEntity != null)
                     {
-                        if (_diamondEntity.Status != 1)
+                        if (diamondEntity.Status != 1)
                         {
                             cartData.EnabledMark = 0;
                             cartData.EnabledMsg = "当前商品已预定。";

@@ -226,13 +226,13 @@ namespace EVRADOR.ConvertObject
                         entity.Price = Stock.Price;
                         entity.GoodsNo = Stock.Shape;
                         entity.ImgUrl = GetDiamondImageByShape(Stock.Shape, "");
-                        var shape = new DiamondBLL().GetEntity(Stock.DiamondId);
-                        entity.Barcode = shape.Certificate;
-                        entity.Title = shape.Label + " " + shape.Shape
-                        + "钻石（" + Math.Round(shape.Carat.Value, 3) + "ct，" + shape.Clarity + "，" + shape.Color + "，" + shape.Cut + "）";
-                        entity.Parameter = "" + shape.Label + "（" + shape.Certificate + "）"
-                        + Math.Round(shape.Carat.Value, 3) + "ct，" + shape.Shape + "，" + shape.Clarity + "，" + shape.Color + "，" + shape.Cut + "，" + shape.Polish + "，"
-                        + shape.Symmetry + "，" + shape.Fluorescence + "，" + shape.Wide + "%，" + shape.Depth + "%，" + shape.Meas + "";
+                        var diamond = new DiamondBLL().GetEntity(Stock.DiamondId);
+                        entity.Barcode = diamond.Certificate;
+                        entity.Title = diamond.Label + " " + diamond.Shape
+                        + "钻石（" + Math.Round(diamond.Carat.Value, 3) + "ct，" + diamond.Clarity + "，" + diamond.Color + "，" + diamond.Cut + "）";
+                        entity.Parameter = "" + diamond.Label + "（" + diamond.Certificate + "）"
+                        + Math.Round(diamond.Carat.Value, 3) + "ct，" + diamond.Shape + "，" + diamond.Clarity + "，" + diamond.Color + "，" + diamond.Cut + "，" + diamond.Polish + "，"
+                        + diamond.Symmetry + "，" + diamond.Fluorescence + "，" + diamond.Wide + "%，" + diamond.Depth + "%，" + diamond.Meas + "";
                     }
                     #endregion
                     else
@@ -312,12 +312,12 @@ namespace EVRADOR.ConvertObject
                                 stringOutMsg = "当前镶嵌II StockData转换为空";
                                 return null;
                             }
-                            var StockEntity = new StockBLL().GetList(StockKT.FactoryId, StockKT.Barcode, 1).FirstOrDefault();
-                            if (StockEntity != null)
+                            var stockEntity = new StockBLL().GetList(StockKT.FactoryId, StockKT.Barcode, 1).FirstOrDefault();
+                            if (stockEntity != null)
                             {
-                                if (StockEntity.Status != 1)
+                                if (stockEntity.Status != 1)
                                 {
-                                    stringOutMsg = "当前计件成品(" + StockEntity.Barcode + ")已被预订！";
+                                    stringOutMsg = "当前计件成品(" + stockEntity.Barcode + ")已被预订！";
                                     return null;
                                 }
                             }
@@ -328,12 +328,12 @@ namespace EVRADOR.ConvertObject
                             }
 
                             //查询购物车是不是存在当前计件成品
-                            var cartsListKT = new CartBLL().GetList(data.manageId, GoodsKT.ProductId, StockEntity.Barcode);
+                            var cartsListKT = new CartBLL().GetList(data.manageId, GoodsKT.ProductId, stockEntity.Barcode);
                             if (cartsListKT != null && cartsListKT.Count() > 0)
                             {
                                 continue;
                             }
-                            entity.Barcode = StockEntity.Barcode;
+                            entity.Barcode = stockEntity.Barcode;
                             entity.SupplyPrice = StockKT.SupplyPrice;
                             entity.EnterprisePrice = StockKT.EnterprisePrice;
                             entity.AgentPrice = StockKT.AgentPrice;
