@@ -848,7 +848,7 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<mainStone> ResToMainStone(string factoryId)
         {
-            IEnumerable<MainStoneEntity> list1 = new MainStoneBLL().GetList("");
+            IEnumerable<MainStoneEntity> mainStones = new MainStoneBLL().GetList("");
             IEnumerable<ProductMainStoneEntity> list = new ProductMainStoneBLL().GetList(factoryId);
             List<mainStone> modelList = new List<mainStone>();
             if (list != null)
@@ -857,7 +857,7 @@ namespace EVRADOR.ConvertObject
                 {
                     mainStone model = new mainStone();
                     model.mainStoneId = item.MainStoneId;
-                    foreach (var temp in list1)
+                    foreach (var temp in mainStones)
                     {
                         if (temp.MainStoneId == item.MainStoneId)
                         {
@@ -902,7 +902,7 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<channel> ResToChannel(string factoryId)
         {
-            IEnumerable<ChannelEntity> list1 = new ChannelBLL().GetList("");
+            IEnumerable<ChannelEntity> channels = new ChannelBLL().GetList("");
             IEnumerable<ProductChannelEntity> list = new ProductChannelBLL().GetList(factoryId);
             List<channel> modelList = new List<channel>();
             if (list != null)
@@ -911,7 +911,7 @@ namespace EVRADOR.ConvertObject
                 {
                     channel model = new channel();
                     model.channelId = item.ChannelId;
-                    foreach (var temp in list1)
+                    foreach (var temp in channels)
                     {
                         if (temp.ChannelId == item.ChannelId)
                         {
@@ -932,14 +932,14 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<category> ResToCategory(string factoryId)
         {
-            IEnumerable<CategoryEntity> list1 = new CategoryBLL().GetList("");
+            IEnumerable<CategoryEntity> categories = new CategoryBLL().GetList("");
             IEnumerable<ProductCategoryEntity> list = new ProductCategoryBLL().GetList(factoryId);
             List<category> modelList = new List<category>();
             if (list != null)
             {
                 foreach (var itemPro in list)
                 {
-                    CategoryEntity entity = list1.FirstOrDefault(p => p.CategoryId == itemPro.CategoryId);
+                    CategoryEntity entity = categories.FirstOrDefault(p => p.CategoryId == itemPro.CategoryId);
                     if (entity != null)
                     {
                         category m = new category();
@@ -962,7 +962,7 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<goldType> ResToGoldType(string factoryId)
         {
-            IEnumerable<GoldTypeEntity> list1 = new GoldTypeBLL().GetList("");
+            IEnumerable<GoldTypeEntity> goldTypes = new GoldTypeBLL().GetList("");
             IEnumerable<GoldTypeItemEntity> listItem = new GoldTypeItemBLL().GetList("");
             IEnumerable<ProductGoldTypeItemEntity> list = new ProductGoldTypeItemBLL().GetList(factoryId);
             List<goldType> modelList = new List<goldType>();
@@ -972,34 +972,34 @@ namespace EVRADOR.ConvertObject
                 List<string> ids = new List<string>();
                 foreach (var itemPro in list)
                 {
-                    GoldTypeItemEntity Temp = listItem.FirstOrDefault(p => p.GoldTypeItemId == itemPro.GoldTypeItemId);
-                    if (Temp != null)
+                    GoldTypeItemEntity goldTypeItemEntity = listItem.FirstOrDefault(p => p.GoldTypeItemId == itemPro.GoldTypeItemId);
+                    if (goldTypeItemEntity != null)
                     {
                         goldTypeItem entityItem = new goldTypeItem();
-                        entityItem.goldTypeId = Temp.GoldTypeId;
-                        entityItem.goldTypeItemId = Temp.GoldTypeItemId;
-                        entityItem.goldTypeItemName = Temp.GoldTypeItemName;
+                        entityItem.goldTypeId = goldTypeItemEntity.GoldTypeId;
+                        entityItem.goldTypeItemId = goldTypeItemEntity.GoldTypeItemId;
+                        entityItem.goldTypeItemName = goldTypeItemEntity.GoldTypeItemName;
                         entityItem.sortCode = itemPro.SortCode;
                         entityItem.autoExecGoldPriceMark = itemPro.AutoExecGoldPriceMark;
 
                         entityItem.price = itemPro.Price;
                         if (itemPro.AutoExecGoldPriceMark == 1)
                         {
-                            entityItem.price =Temp.Price;
+                            entityItem.price =goldTypeItemEntity.Price;
                         }
                         modelItemList.Add(entityItem);
-                        if (!ids.Contains(Temp.GoldTypeId))
+                        if (!ids.Contains(goldTypeItemEntity.GoldTypeId))
                         {
-                            ids.Add(Temp.GoldTypeId);
-                            GoldTypeEntity temp1 = list1.FirstOrDefault(p => p.GoldTypeId == Temp.GoldTypeId);
+                            ids.Add(goldTypeItemEntity.GoldTypeId);
+                            GoldTypeEntity goldTypeEntity = goldTypes.FirstOrDefault(p => p.GoldTypeId == goldTypeItemEntity.GoldTypeId);
                             
-                            if (temp1 == null)
+                            if (goldTypeEntity == null)
                             {
-                                throw new Exception(string.Format("当前成色父类【{0}】不存在",Temp.GoldTypeId));
+                                throw new Exception(string.Format("当前成色父类【{0}】不存在",goldTypeItemEntity.GoldTypeId));
                             }
                             goldType entity = new goldType();
-                            entity.goldTypeId = temp1.GoldTypeId;
-                            entity.goldTypeName = temp1.GoldTypeName;
+                            entity.goldTypeId = goldTypeEntity.GoldTypeId;
+                            entity.goldTypeName = goldTypeEntity.GoldTypeName;
                             modelList.Add(entity);
                         }
                     }
@@ -1019,8 +1019,8 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<tag> ResToTag(string factoryId)
         {
-            IEnumerable<TagEntity> list1 = new TagBLL().GetList(factoryId);
-            IEnumerable<TagItemEntity> list2 = new TagItemBLL().GetList("");
+            IEnumerable<TagEntity> tags = new TagBLL().GetList(factoryId);
+            IEnumerable<TagItemEntity> tagItems = new TagItemBLL().GetList("");
             IEnumerable<ProductTagEntity> list = new ProductTagBLL().GetList(factoryId);
 
             List<tag> modelList = new List<tag>();
@@ -1030,14 +1030,14 @@ namespace EVRADOR.ConvertObject
                 {
                     tag model = new tag();
                     List<tagItem> tagItemModelList = new List<tagItem>();
-                    foreach (var item in list1)
+                    foreach (var item in tags)
                     {
                         if (item.TagId == itemPro.TagId)
                         {
                             model.tagId = item.TagId;
                             model.tagName = item.TagName;
                             model.sortCode = item.SortCode == null ? 0 : item.SortCode.Value;
-                            tagItemModelList = GetTagItemById(list2, item.TagId);
+                            tagItemModelList = GetTagItemById(tagItems, item.TagId);
                         }
                     }
                     if (model != null && model.tagId != null)
@@ -1057,8 +1057,8 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public static List<tag> ResToTagNew(string factoryId)
         {
-            IEnumerable<TagEntity> list1 = new TagBLL().GetList(factoryId);
-            IEnumerable<TagItemEntity> list2 = new TagItemBLL().GetList("");
+            IEnumerable<TagEntity> tags = new TagBLL().GetList(factoryId);
+            IEnumerable<TagItemEntity> tagItems = new TagItemBLL().GetList("");
             IEnumerable<ProductTagItemEntity> list = new ProductTagItemBLL().GetList(factoryId);
             List<tag> modelList = new List<tag>();
             List<tagItem> tagItemModelList = new List<tagItem>();
@@ -1069,25 +1069,25 @@ namespace EVRADOR.ConvertObject
                 List<string> ids = new List<string>();
                 foreach (var itemPro in list)
                 {
-                    TagItemEntity Temp = list2.FirstOrDefault(p => p.TagItemId == itemPro.TagItemId);
-                    if (Temp != null)
+                    TagItemEntity tagItemEntity = tagItems.FirstOrDefault(p => p.TagItemId == itemPro.TagItemId);
+                    if (tagItemEntity != null)
                     {
                         tagItem entityItem = new tagItem();
-                        entityItem.tagId = Temp.TagId;
-                        entityItem.tagItemId = Temp.TagItemId;
-                        entityItem.tagItemName = Temp.TagItemName;
+                        entityItem.tagId = tagItemEntity.TagId;
+                        entityItem.tagItemId = tagItemEntity.TagItemId;
+                        entityItem.tagItemName = tagItemEntity.TagItemName;
                         entityItem.sortCode = itemPro.SortCode == null ? 0 : itemPro.SortCode.Value;
                         tagItemModelList.Add(entityItem);
-                        if (!ids.Contains(Temp.TagId))
+                        if (!ids.Contains(tagItemEntity.TagId))
                         {
-                            ids.Add(Temp.TagId);
-                            TagEntity temp1 = list1.FirstOrDefault(p => p.TagId == Temp.TagId);
-                            if (temp1 != null)
+                            ids.Add(tagItemEntity.TagId);
+                            TagEntity tagEntity = tags.FirstOrDefault(p => p.TagId == tagItemEntity.TagId);
+                            if (tagEntity != null)
                             {
                                 tag entity = new tag();
-                                entity.tagId = temp1.TagId;
-                                entity.tagName = temp1.TagName;
-                                entity.sortCode = temp1.SortCode == null ? 0 : temp1.SortCode.Value;
+                                entity.tagId = tagEntity.TagId;
+                                entity.tagName = tagEntity.TagName;
+                                entity.sortCode = tagEntity.SortCode == null ? 0 : tagEntity.SortCode.Value;
                                 modelList.Add(entity);
                             }
                         }
@@ -1147,10 +1147,10 @@ namespace EVRADOR.ConvertObject
         public static List<GoldType> ResToGoldTypeAll()
         {
 
-            IEnumerable<GoldTypeEntity> list1 = new GoldTypeBLL().GetList("");
+            IEnumerable<GoldTypeEntity> goldTypes = new GoldTypeBLL().GetList("");
             IEnumerable<GoldTypeItemEntity> listItem = new GoldTypeItemBLL().GetList("");
             List<GoldType> modelList = new List<GoldType>();
-            foreach (var itemPro in list1)
+            foreach (var itemPro in goldTypes)
             {
                 GoldType entity = new GoldType();
                 entity.GoldTypeId = itemPro.GoldTypeId;
@@ -1202,17 +1202,17 @@ namespace EVRADOR.ConvertObject
         /// <returns></returns>
         public  static List<Tag> ResToTagAll(string factoryId)
         {
-            IEnumerable<TagEntity> list1 = new TagBLL().GetList(factoryId);
-            IEnumerable<TagItemEntity> list2 = new TagItemBLL().GetList("");
+            IEnumerable<TagEntity> tags = new TagBLL().GetList(factoryId);
+            IEnumerable<TagItemEntity> tagItems = new TagItemBLL().GetList("");
 
             List<Tag> modelList = new List<Tag>();
-            foreach (var itemPro in list1)
+            foreach (var itemPro in tags)
             {
                 Tag model = new Tag();
                 model.TagId = itemPro.TagId;
                 model.TagName = itemPro.TagName;
                 model.SortCode = itemPro.SortCode == null ? 0 : itemPro.SortCode.Value;
-                model.TagItem = GetTagItemAllById(list2, itemPro.TagId);
+                model.TagItem = GetTagItemAllById(tagItems, itemPro.TagId);
                 modelList.Add(model);
             }
             return modelList;
@@ -3003,60 +3003,60 @@ namespace EVRADOR.ConvertObject
             List<OrderPurchaseEntryEntity> list = new List<OrderPurchaseEntryEntity>();
             int intQuantity = 0;
             decimal decTotalGoldWeight = 0;
-            FactoryOrderPurchaseEntity modelA = new FactoryOrderPurchaseEntity();
-            modelA.Create();
-            modelA.FactoryId = data.FactoryId;
-            modelA.OrderCode = CommonMethod.GetNewId();
-            modelA.AcceptName = data.AcceptName;
-            modelA.AcceptAddress = data.AcceptAddress;
-            modelA.AcceptMobile = data.AcceptMobile;
-            modelA.Lettering = data.Lettering;
-            modelA.Certificate = data.Certificate;
-            modelA.GoldTag = data.GoldTag;
-            modelA.HotMark = data.HotMark;
-            modelA.CreateUserId = data.userId;
-            modelA.OrderState = (int)FactoryOrderPuechase.Set;
+            FactoryOrderPurchaseEntity orderPurchase = new FactoryOrderPurchaseEntity();
+            orderPurchase.Create();
+            orderPurchase.FactoryId = data.FactoryId;
+            orderPurchase.OrderCode = CommonMethod.GetNewId();
+            orderPurchase.AcceptName = data.AcceptName;
+            orderPurchase.AcceptAddress = data.AcceptAddress;
+            orderPurchase.AcceptMobile = data.AcceptMobile;
+            orderPurchase.Lettering = data.Lettering;
+            orderPurchase.Certificate = data.Certificate;
+            orderPurchase.GoldTag = data.GoldTag;
+            orderPurchase.HotMark = data.HotMark;
+            orderPurchase.CreateUserId = data.userId;
+            orderPurchase.OrderState = (int)FactoryOrderPuechase.Set;
 
             ProductMainBLL productMainBLL = new ProductMainBLL();
             string strIds = Str.GetWhereIds(data.OrderPurchaseEntry.Select(p => p.ProductId).ToList());
             IEnumerable<ProductMainEntity> listProduct = productMainBLL.GetList(strIds);
             foreach (ReqFactoryAddOrderPurchaseEntryEntity item in data.OrderPurchaseEntry)
             {
-                OrderPurchaseEntryEntity modelB = new OrderPurchaseEntryEntity();
-                ProductMainEntity modelC = listProduct.FirstOrDefault(p => p.ProductId == item.ProductId);
-                modelB.Create();
-                modelB.ProductId = item.ProductId;
-                modelB.Number = item.Number;
-                modelB.Length = item.Length;
-                modelB.Width = item.Width;
-                modelB.Print = item.Print;
-                modelB.GoldWeight = item.GoldWeight;
-                modelB.Quantity = item.Quantity;
-                modelB.SortCode = item.SortCode == 0 ? 99 : item.SortCode;
-                modelB.Description = item.Description;
-                modelB.ProductId = item.ProductId;
-                modelB.OrderPurchaseId = modelA.OrderPurchaseId;
-                modelB.ProductCode = modelC.GoodsNo;//货号
-                modelB.InternalGoodsNo = modelC.InternalGoodsNo;//货号2
-                modelB.InternalNo = modelC.InternalNo;//内部编号
-                modelB.ProductName = modelC.Title;//标题
-                modelB.ImgUrl = modelC.ImgUrl;//图片
-                modelB.ChannelId = modelC.ChannelId;//渠道
-                modelB.GoldTypeItemId = modelC.GoldTypeItemId;//成色
-                modelB.CategoryId = modelC.CategoryId;//分类
+                OrderPurchaseEntryEntity entry = new OrderPurchaseEntryEntity();
+                ProductMainEntity product = listProduct.FirstOrDefault(p => p.ProductId == item.ProductId);
+                entry.Create();
+                entry.ProductId = item.ProductId;
+                entry.Number = item.Number;
+                entry.Length = item.Length;
+                entry.Width = item.Width;
+                entry.Print = item.Print;
+                entry.GoldWeight = item.GoldWeight;
+                entry.Quantity = item.Quantity;
+                entry.SortCode = item.SortCode == 0 ? 99 : item.SortCode;
+                entry.Description = item.Description;
+                entry.ProductId = item.ProductId;
+                entry.OrderPurchaseId = orderPurchase.OrderPurchaseId;
+                entry.ProductCode = product.GoodsNo;//货号
+                entry.InternalGoodsNo = product.InternalGoodsNo;//货号2
+                entry.InternalNo = product.InternalNo;//内部编号
+                entry.ProductName = product.Title;//标题
+                entry.ImgUrl = product.ImgUrl;//图片
+                entry.ChannelId = product.ChannelId;//渠道
+                entry.GoldTypeItemId = product.GoldTypeItemId;//成色
+                entry.CategoryId = product.CategoryId;//分类
                 //商品克重
-                modelB.ProductGoldWeight = modelC.GoldWeight + "g-" + modelC.GoldWeightB + "g";
-                if (modelC.GoldWeightB == null || modelC.GoldWeightB == 0)
+                entry.ProductGoldWeight = product.GoldWeight + "g-" + product.GoldWeightB + "g";
+                if (product.GoldWeightB == null || product.GoldWeightB == 0)
                 {
-                    modelB.ProductGoldWeight = modelC.GoldWeight + "g";
+                    entry.ProductGoldWeight = product.GoldWeight + "g";
                 }
-                intQuantity += (int)modelB.Quantity;
-                decTotalGoldWeight = decTotalGoldWeight + modelB.Quantity.Value * modelB.GoldWeight.Value;
-                list.Add(modelB);
+                intQuantity += (int)entry.Quantity;
+                decTotalGoldWeight = decTotalGoldWeight + entry.Quantity.Value * entry.GoldWeight.Value;
+                list.Add(entry);
             }
-            modelA.TotalQuantity = intQuantity;
-            modelA.TotalGoldWeight = decTotalGoldWeight;
-            model = modelA;
+            orderPurchase.TotalQuantity = intQuantity;
+            orderPurchase.TotalGoldWeight = decTotalGoldWeight;
+            model = orderPurchase;
             listDetail = list;
         }
         #endregion
@@ -3195,25 +3195,25 @@ namespace EVRADOR.ConvertObject
             List<OrderPurchaseEntryEntity> list = new List<OrderPurchaseEntryEntity>();
 
             IEnumerable<OrderPurchaseEntryEntity> entityList = new OrderPurchaseEntryBLL().GetList(data.OrderPurchaseId);
-            FactoryOrderPurchaseEntity modelA = new FactoryOrderPurchaseEntity();
-            modelA.Modify(data.OrderPurchaseId);
-            modelA.ModifyUserId = data.userId;
+            FactoryOrderPurchaseEntity orderPurchase = new FactoryOrderPurchaseEntity();
+            orderPurchase.Modify(data.OrderPurchaseId);
+            orderPurchase.ModifyUserId = data.userId;
             if (data.OrderPurchase != null)
             {
-                modelA.Description = data.OrderPurchase.Description;
-                modelA.Lettering = data.OrderPurchase.Lettering;
-                modelA.Certificate = data.OrderPurchase.Certificate;
-                modelA.GoldTag = data.OrderPurchase.GoldTag;
-                modelA.HotMark = data.OrderPurchase.HotMark;
-                modelA.AbstractInfo = data.OrderPurchase.AbstractInfo;
-                modelA.ContractCode = data.OrderPurchase.ContractCode;
-                modelA.SortCode = data.OrderPurchase.SortCode;
+                orderPurchase.Description = data.OrderPurchase.Description;
+                orderPurchase.Lettering = data.OrderPurchase.Lettering;
+                orderPurchase.Certificate = data.OrderPurchase.Certificate;
+                orderPurchase.GoldTag = data.OrderPurchase.GoldTag;
+                orderPurchase.HotMark = data.OrderPurchase.HotMark;
+                orderPurchase.AbstractInfo = data.OrderPurchase.AbstractInfo;
+                orderPurchase.ContractCode = data.OrderPurchase.ContractCode;
+                orderPurchase.SortCode = data.OrderPurchase.SortCode;
             }
             else
             {
                 if (data.EnabledMark != null)
                 {
-                    modelA.EnabledMark = data.EnabledMark.Value;
+                    orderPurchase.EnabledMark = data.EnabledMark.Value;
                     foreach (OrderPurchaseEntryEntity item in entityList)
                     {
                         item.EnabledMark = data.EnabledMark.Value;
@@ -3222,7 +3222,7 @@ namespace EVRADOR.ConvertObject
                 }
                 else if (data.DeleteMark != null)
                 {
-                    modelA.DeleteMark = data.DeleteMark.Value;
+                    orderPurchase.DeleteMark = data.DeleteMark.Value;
                     foreach (OrderPurchaseEntryEntity item in entityList)
                     {
                         item.DeleteMark = data.DeleteMark.Value;
@@ -3231,41 +3231,41 @@ namespace EVRADOR.ConvertObject
                 }
                 if (data.OrderState != null)
                 {
-                    modelA.OrderState = data.OrderState.Value;
+                    orderPurchase.OrderState = data.OrderState.Value;
                 }
             }
             if (data.OrderPurchaseEntry != null && data.OrderPurchaseEntry.Count > 0)
             {
                 foreach (OrderPurchaseEntry item in data.OrderPurchaseEntry)
                 {
-                    OrderPurchaseEntryEntity modelD = entityList.FirstOrDefault(p => p.OrderPurchaseEntryId == item.OrderPurchaseEntryId);
-                    if (modelD != null)
+                    OrderPurchaseEntryEntity entry = entityList.FirstOrDefault(p => p.OrderPurchaseEntryId == item.OrderPurchaseEntryId);
+                    if (entry != null)
                     {
-                        modelD.Modify(item.OrderPurchaseEntryId);
+                        entry.Modify(item.OrderPurchaseEntryId);
                         if (item.DeleteMark != null)
                         {
-                            modelD.DeleteMark = item.DeleteMark;
-                            modelD.EnabledMark = item.EnabledMark;
+                            entry.DeleteMark = item.DeleteMark;
+                            entry.EnabledMark = item.EnabledMark;
                         }
                         else
                         {
-                            modelD.Number = item.Number;
-                            modelD.Length = item.Length;
-                            modelD.Width = item.Width;
-                            modelD.Print = item.Print;
-                            modelD.GoldWeight = item.GoldWeight;
-                            modelD.Quantity = item.Quantity;
-                            modelD.SortCode = item.SortCode;
-                            modelD.Description = item.Description;
-                            modelD.RealQuantity = item.RealQuantity;
-                            modelD.RealTotalGoldWeight = item.RealTotalGoldWeight;
-                            modelD.EnabledMark = item.EnabledMark;
+                            entry.Number = item.Number;
+                            entry.Length = item.Length;
+                            entry.Width = item.Width;
+                            entry.Print = item.Print;
+                            entry.GoldWeight = item.GoldWeight;
+                            entry.Quantity = item.Quantity;
+                            entry.SortCode = item.SortCode;
+                            entry.Description = item.Description;
+                            entry.RealQuantity = item.RealQuantity;
+                            entry.RealTotalGoldWeight = item.RealTotalGoldWeight;
+                            entry.EnabledMark = item.EnabledMark;
                         }
-                        list.Add(modelD);
+                        list.Add(entry);
                     }
                 }
             }
-            model = modelA;
+            model = orderPurchase;
             listDetail = list;
         }
         #endregion

@@ -109,11 +109,11 @@ namespace EVRADOR.ConvertObject
                 // retrieve conversion.
                 var subFactorys = orderFactoryList.Where(p => p.OrderId == item.OrderId);
                 List<Factorys> factorys = new List<Factorys>();
-                foreach (Factorys item1 in subFactorys)
+                foreach (Factorys factory in subFactorys)
                 {
                     Factorys factoryEntity = new Factorys();
-                    factoryEntity.FactoryId = item1.FactoryId;
-                    factoryEntity.FactoryName = item1.FactoryName;
+                    factoryEntity.FactoryId = factory.FactoryId;
+                    factoryEntity.FactoryName = factory.FactoryName;
                     factorys.Add(factoryEntity);
                 }
                 entity.Factorys = factorys;
@@ -121,14 +121,14 @@ namespace EVRADOR.ConvertObject
                 var subChannel = orderChannelList.Where(p => p.OrderId == item.OrderId);
                 List<Channels> channels = new List<Channels>();
 
-                foreach (Channels item1 in subChannel)
+                foreach (Channels channel in subChannel)
                 {
                     Channels channelEntity = new Channels();
-                    channelEntity.ChannelId = item1.ChannelId;
-                    channelEntity.ChannelName = item1.ChannelName;
-                    channelEntity.SumQuantity = item1.SumQuantity;
-                    channelEntity.SumGoldWeight = item1.SumGoldWeight;
-                    channelEntity.SumGoldWeightB = item1.SumGoldWeightB;
+                    channelEntity.ChannelId = channel.ChannelId;
+                    channelEntity.ChannelName = channel.ChannelName;
+                    channelEntity.SumQuantity = channel.SumQuantity;
+                    channelEntity.SumGoldWeight = channel.SumGoldWeight;
+                    channelEntity.SumGoldWeightB = channel.SumGoldWeightB;
                     channels.Add(channelEntity);
                 }
                 entity.Channels = channels;
@@ -166,11 +166,11 @@ namespace EVRADOR.ConvertObject
                 {
                     var subFactory = orderFactoryList.Where(p => p.OrderId == item.OrderId);
                     List<Factorys> factorys = new List<Factorys>();
-                    foreach (Factorys item1 in subFactory)
+                    foreach (Factorys factory in subFactory)
                     {
                         Factorys factoryEntity = new Factorys();
-                        factoryEntity.FactoryId = item1.FactoryId;
-                        factoryEntity.FactoryName = item1.FactoryName;
+                        factoryEntity.FactoryId = factory.FactoryId;
+                        factoryEntity.FactoryName = factory.FactoryName;
                         factorys.Add(factoryEntity);
                     }
                     entity.Factorys = factorys;
@@ -180,15 +180,15 @@ namespace EVRADOR.ConvertObject
                 {
                     var subOrderBagGoods = orderBagGoodsList.Where(p => p.OrderId == item.OrderId);
                     List<OrderBagGoods> orderBagGoods = new List<OrderBagGoods>();
-                    foreach (OrderBagGoods item2 in subOrderBagGoods)
+                    foreach (OrderBagGoods bagGoods in subOrderBagGoods)
                     {
                         OrderBagGoods goodsEntity = new OrderBagGoods();
-                        goodsEntity.OrderBagId = item2.OrderBagId;
-                        goodsEntity.GoldTypeItemId = item2.GoldTypeItemId;
-                        goodsEntity.GoldTypeItemName = item2.GoldTypeItemName;
-                        goodsEntity.CounterName = item2.CounterName;
-                        goodsEntity.SumQuantity = item2.SumQuantity;
-                        goodsEntity.SumGoldWeight = item2.SumGoldWeight;
+                        goodsEntity.OrderBagId = bagGoods.OrderBagId;
+                        goodsEntity.GoldTypeItemId = bagGoods.GoldTypeItemId;
+                        goodsEntity.GoldTypeItemName = bagGoods.GoldTypeItemName;
+                        goodsEntity.CounterName = bagGoods.CounterName;
+                        goodsEntity.SumQuantity = bagGoods.SumQuantity;
+                        goodsEntity.SumGoldWeight = bagGoods.SumGoldWeight;
                         orderBagGoods.Add(goodsEntity);
                     }
                     entity.OrderBagGoods = orderBagGoods;
