@@ -59,7 +59,7 @@ namespace EVRADOR.ConvertObject
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static ResClientGetBrandEntity ResToGetBrand(CustomerBrandEntity data, IEnumerable<CustomerBrandChannelEntity> List)
+        public static ResClientGetBrandEntity ResToGetBrand(CustomerBrandEntity data, IEnumerable<CustomerBrandChannelEntity> brandChannelList)
         {
             if (data != null)
             {
@@ -79,10 +79,10 @@ namespace EVRADOR.ConvertObject
                 entity.IntroduceContentWideUrl = url + data.BrandId;
                 entity.IntroduceContentNarrowUrl = url + data.BrandId;
 
-                if (List != null && List.Count() > 0)
+                if (brandChannelList != null && brandChannelList.Count() > 0)
                 {
                     List<BrandChannel> channelList = new List<BrandChannel>();
-                    foreach (var item in List)
+                    foreach (var item in brandChannelList)
                     {
                         BrandChannel channelEntity = new BrandChannel();
                         channelEntity.ChannelId = item.ChannelId;
